@@ -167,7 +167,7 @@ public class UpgradesInfor : MonoBehaviour
         }
         for (int i = 0; i < myData.goldEnd.Count; i++)
         {
-            goldStart[i] = myData.goldStart[i];
+            goldEnd[i] = myData.goldEnd[i];
             txtGoldEnd[i].text = "+" + myData.goldEnd[i] + "%";
         }
         for (int i = 0; i < myData.goldUpgradesProduct.Count; i++)

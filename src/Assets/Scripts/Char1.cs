@@ -1585,12 +1585,12 @@ public class Char1 : MonoBehaviour
                                            GameController.gameCtrl.tablesType6.Count - (numberTable4 + numberTable5));
         biscuit -= biscuit / (GameController.gameCtrl.tablesType5.Count + GameController.gameCtrl.tablesType6.Count -
                               (numberTable4 + numberTable5));
-        capa += biscotti / (GameController.gameCtrl.tablesType6.Count - (numberTable4 + numberTable5));
+        capa += biscotti / (GameController.gameCtrl.tablesType6.Count - numberTable5);
         other.GetComponent<PointTable>().inProduct2 = biscotti /
                                                       (GameController.gameCtrl.tablesType6.Count -
-                                                       (numberTable4 + numberTable5));
-        showTextProductChar1 -= biscotti / (GameController.gameCtrl.tablesType6.Count - (numberTable4 + numberTable5));
-        biscotti -= biscotti / (GameController.gameCtrl.tablesType6.Count - (numberTable4 + numberTable5));
+                                                       numberTable5);
+        showTextProductChar1 -= biscotti / (GameController.gameCtrl.tablesType6.Count - numberTable5);
+        biscotti -= biscotti / (GameController.gameCtrl.tablesType6.Count - numberTable5);
         numberTable5++;
         other.GetComponent<PointTable>().UpgradesTableProduct2();
         other.GetComponent<PointTable>().UpgradesTableChar1();
@@ -1831,11 +1831,11 @@ public class Char1 : MonoBehaviour
                                          (numberTable6 + numberTable7));
         muffin -= muffin / (GameController.gameCtrl.tablesType8.Count + GameController.gameCtrl.tablesType9.Count -
                             (numberTable6 + numberTable7));
-        capa += scone / (GameController.gameCtrl.tablesType9.Count - (numberTable6 + numberTable7));
+        capa += scone / (GameController.gameCtrl.tablesType9.Count - numberTable7);
         other.GetComponent<PointTable>().inProduct2 =
-            scone / (GameController.gameCtrl.tablesType9.Count - (numberTable6 + numberTable7));
-        showTextProductChar1 -= scone / (GameController.gameCtrl.tablesType9.Count - (numberTable6 + numberTable7));
-        scone -= scone / (GameController.gameCtrl.tablesType9.Count - (numberTable6 + numberTable7));
+            scone / (GameController.gameCtrl.tablesType9.Count - numberTable7);
+        showTextProductChar1 -= scone / (GameController.gameCtrl.tablesType9.Count - numberTable7);
+        scone -= scone / (GameController.gameCtrl.tablesType9.Count - numberTable7);
         numberTable7++;
         other.GetComponent<PointTable>().UpgradesTableProduct2();
         other.GetComponent<PointTable>().UpgradesTableChar1();
@@ -2076,11 +2076,11 @@ public class Char1 : MonoBehaviour
                                           GameController.gameCtrl.tablesType12.Count - (numberTable8 + numberTable9));
         mousse -= mousse / (GameController.gameCtrl.tablesType11.Count + GameController.gameCtrl.tablesType12.Count -
                             (numberTable8 + numberTable9));
-        capa += custard / (GameController.gameCtrl.tablesType12.Count - (numberTable8 + numberTable9));
+        capa += custard / (GameController.gameCtrl.tablesType12.Count - numberTable9);
         other.GetComponent<PointTable>().inProduct2 =
-            custard / (GameController.gameCtrl.tablesType12.Count - (numberTable8 + numberTable9));
-        showTextProductChar1 -= custard / (GameController.gameCtrl.tablesType12.Count - (numberTable8 + numberTable9));
-        custard -= custard / (GameController.gameCtrl.tablesType12.Count - (numberTable8 + numberTable9));
+            custard / (GameController.gameCtrl.tablesType12.Count - numberTable9);
+        showTextProductChar1 -= custard / (GameController.gameCtrl.tablesType12.Count - numberTable9);
+        custard -= custard / (GameController.gameCtrl.tablesType12.Count - numberTable9);
         numberTable9++;
         other.GetComponent<PointTable>().UpgradesTableProduct2();
         other.GetComponent<PointTable>().UpgradesTableChar1();
@@ -2323,11 +2323,11 @@ public class Char1 : MonoBehaviour
                                               (numberTable10 + numberTable11));
         cheeseCake -= cheeseCake / (GameController.gameCtrl.tablesType14.Count +
                                     GameController.gameCtrl.tablesType15.Count - (numberTable10 + numberTable11));
-        capa += fruitTart / (GameController.gameCtrl.tablesType15.Count - (numberTable10 + numberTable11));
+        capa += fruitTart / (GameController.gameCtrl.tablesType15.Count - numberTable11);
         other.GetComponent<PointTable>().inProduct2 =
-            fruitTart / (GameController.gameCtrl.tablesType15.Count - (numberTable10 + numberTable11));
-        showTextProductChar1 -= fruitTart / (GameController.gameCtrl.tablesType15.Count - (numberTable10 + numberTable11));
-        fruitTart -= fruitTart / (GameController.gameCtrl.tablesType15.Count - (numberTable10 + numberTable11));
+            fruitTart / (GameController.gameCtrl.tablesType15.Count - numberTable11);
+        showTextProductChar1 -= fruitTart / (GameController.gameCtrl.tablesType15.Count - numberTable11);
+        fruitTart -= fruitTart / (GameController.gameCtrl.tablesType15.Count - numberTable11);
         numberTable11++;
         other.GetComponent<PointTable>().UpgradesTableProduct2();
         other.GetComponent<PointTable>().UpgradesTableChar1();
@@ -2569,12 +2569,12 @@ public class Char1 : MonoBehaviour
                                            (numberTable12 + numberTable13));
         souffle -= souffle / (GameController.gameCtrl.tablesType17.Count + GameController.gameCtrl.tablesType18.Count -
                               (numberTable12 + numberTable13));
-        capa += chiffon / (GameController.gameCtrl.tablesType18.Count - (numberTable12 + numberTable13));
+        capa += chiffon / (GameController.gameCtrl.tablesType18.Count - numberTable13);
         other.GetComponent<PointTable>().inProduct2 =
-            chiffon / (GameController.gameCtrl.tablesType18.Count - (numberTable12 + numberTable13));
+            chiffon / (GameController.gameCtrl.tablesType18.Count - numberTable13);
         showTextProductChar1 -=
-            chiffon / (GameController.gameCtrl.tablesType18.Count - (numberTable12 + numberTable13));
-        chiffon -= chiffon / (GameController.gameCtrl.tablesType18.Count - (numberTable12 + numberTable13));
+            chiffon / (GameController.gameCtrl.tablesType18.Count - numberTable13);
+        chiffon -= chiffon / (GameController.gameCtrl.tablesType18.Count - numberTable13);
         numberTable13++;
         other.GetComponent<PointTable>().UpgradesTableProduct2();
         other.GetComponent<PointTable>().UpgradesTableChar1();

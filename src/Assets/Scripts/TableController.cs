@@ -169,7 +169,7 @@ public partial class TableController : MonoBehaviour {
             showProductInput[chkTableUpgrades].transform.GetChild(0).gameObject.SetActive(true);
         }
         txtTableProduct[chkTableUpgrades].gameObject.SetActive(true);
-        CheckButtonChooseProduct(numbtn);
+        ShowImgChoiceProduct();
         GameController.gameCtrl.tables[chkTableUpgrades].GetComponent<PointTable>().typeProduct = numbtn;
         GameController.gameCtrl.TypesTable();
         Table1.table1.CheckSetOutProduct();

@@ -17,7 +17,7 @@ public class ObjectPooler : MonoBehaviour
 		pooledObjects = new List<GameObject>();
 	}
 
-	public GameObject GetPooledObject(string tag,Transform parent)
+	public GameObject GetPooledObject(string tag,Transform parent = null)
 	{
 		for (int i = 0; i < pooledObjects.Count; i++)
 		{

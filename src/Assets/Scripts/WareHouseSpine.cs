@@ -1,0 +1,7 @@
+using UnityEngine;
+using Spine.Unity;
+
+public class WareHouseSpine : MonoBehaviour
+{
+    public SkeletonAnimation allAnim;
+}

@@ -1,0 +1,34 @@
+// Stand-in for the ad service (AdManager in the global namespace, and the namespace Managers the scripts import).
+// A rewarded video is loaded unless the host or a test says none is; showing it calls the reward callback,
+// as when the video was watched to the end.
+using System;
+using System.Collections.Generic;
+
+public static class AdManager
+{
+	public static bool videoLoaded = true;
+	public static readonly List<string> shown = new List<string>();
+
+	public static bool IsReady()
+	{
+		return videoLoaded;
+	}
+
+	public static void ShowRewardVideo(Action onRewarded, Action onFailed, string placement)
+	{
+		if (!videoLoaded)
+		{
+			if (onFailed != null)
+				onFailed();
+			return;
+		}
+		shown.Add(placement);
+		onRewarded();
+	}
+}
+
+namespace Managers
+{
+	// The ad plug-in's namespace; the scripts import it and use nothing from it.
+	internal static class Placement { }
+}
