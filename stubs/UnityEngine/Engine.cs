@@ -87,7 +87,7 @@ namespace UnityEngine
 				building = false;
 			}
 			foreach (GameObject go in objects.GetRange(first, objects.Count - first))
-				if (go.activeInHierarchy)
+				if (go.transform.parent == null && go.activeInHierarchy)
 					Wake(go);
 		}
 
@@ -95,7 +95,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.awoken && b.isEnabled && b.gameObject.activeInHierarchy)
-					Send(b, "OnDisable");
+					SendDisable(b);
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				if (b.awoken)
 					Send(b, "OnDestroy");
@@ -214,6 +214,22 @@ namespace UnityEngine
 			}
 		}
 
+		static void SendEnable(MonoBehaviour b)
+		{
+			if (b.enableSent)
+				return;
+			b.enableSent = true;
+			Send(b, "OnEnable");
+		}
+
+		static void SendDisable(MonoBehaviour b)
+		{
+			if (!b.enableSent)
+				return;
+			b.enableSent = false;
+			Send(b, "OnDisable");
+		}
+
 		static MethodInfo FindMessage(Type type, string message, int argCount)
 		{
 			MethodInfo found;
@@ -247,7 +263,7 @@ namespace UnityEngine
 						Send(b, "Awake");
 					}
 					if (b.isEnabled && go.activeInHierarchy)
-						Send(b, "OnEnable");
+						SendEnable(b);
 				}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (child.gameObject.activeInHierarchy)
@@ -263,7 +279,7 @@ namespace UnityEngine
 						if (co.owner == b)
 							co.done = true;
 					if (b.isEnabled)
-						Send(b, "OnDisable");
+						SendDisable(b);
 				}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (child.gameObject.activeSelf)
@@ -284,7 +300,10 @@ namespace UnityEngine
 		{
 			if (building || !(behaviour is MonoBehaviour b) || !b.awoken || !b.gameObject.activeInHierarchy)
 				return;
-			Send(b, b.isEnabled ? "OnEnable" : "OnDisable");
+			if (b.isEnabled)
+				SendEnable(b);
+			else
+				SendDisable(b);
 		}
 
 		internal static void ComponentAdded(Component c)
@@ -297,7 +316,7 @@ namespace UnityEngine
 					b.awoken = true;
 					Send(b, "Awake");
 					if (b.isEnabled)
-						Send(b, "OnEnable");
+						SendEnable(b);
 				}
 			}
 		}

@@ -188,6 +188,7 @@ namespace UnityEngine
 	{
 		internal bool awoken;
 		internal bool started;
+		internal bool enableSent;
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
