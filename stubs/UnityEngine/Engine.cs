@@ -37,7 +37,7 @@ namespace UnityEngine
 			if (initialStatics == null)
 				initialStatics = SnapshotStatics();
 			foreach (var (field, value) in initialStatics)
-				field.SetValue(null, value is IList list ? CopyList(list) : value);
+				field.SetValue(null, value is IList list ? CopyList(list) : Fresh(value));
 			foreach (Coroutine c in coroutines)
 				c.done = true;
 			objects = new List<GameObject>();
@@ -502,6 +502,14 @@ namespace UnityEngine
 				}
 			}
 			return list;
+		}
+
+		// A service the scripts keep in a static (the store, analytics...) starts anew, as after a domain reload.
+		static object Fresh(object value)
+		{
+			if (value == null || value is Object || value.GetType().Assembly != typeof(EngineHost).Assembly || value.GetType().GetConstructor(Type.EmptyTypes) == null)
+				return value;
+			return Activator.CreateInstance(value.GetType());
 		}
 
 		static IList CopyList(IList list)
