@@ -159,67 +159,67 @@ public partial class TableController: UnityEngine.MonoBehaviour
           BtnAllClickUpgrades(490000);
         break;
         case 4:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 1));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 1));
         break;
         case 5:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 2));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 2));
         break;
         case 6:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 3));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 3));
         break;
         case 7:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 4));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 4));
         break;
         case 8:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 5));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 5));
         break;
         case 9:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 6));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 6));
         break;
         case 10:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 7));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 7));
         break;
         case 11:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 8));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 8));
         break;
         case 12:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 9));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 9));
         break;
         case 13:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 10));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 10));
         break;
         case 14:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 11));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 11));
         break;
         case 15:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 12));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 12));
         break;
         case 16:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 13));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 13));
         break;
         case 17:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 14));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 14));
         break;
         case 18:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 15));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 15));
         break;
         case 19:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 16));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 16));
         break;
         case 20:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 17));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 17));
         break;
         case 21:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 18));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 18));
         break;
         case 22:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 19));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 19));
         break;
         case 23:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 20));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 20));
         break;
         case 24:
-          BtnAllClickUpgrades(490000 * System.Math.Pow(15, 21));
+          BtnAllClickUpgrades(490000 * System.Math.Pow(35, 21));
         break;
       }
     }
