@@ -332,6 +332,7 @@ public static class Scenes
 		game.dialogBoost = Obj("DialogBoost", ui.transform, false);
 		BoostContrl boost = game.dialogBoost.AddComponent<BoostContrl>();
 		Fill(boost, game.dialogBoost.transform);
+		boost.slBoost.maxValue = 21600;
 
 		tables.dialogChangeProduct = Obj("DialogChangeProduct", ui.transform, false);
 		ChoiceProductionInfor choice = tables.dialogChangeProduct.AddComponent<ChoiceProductionInfor>();
