@@ -68,6 +68,10 @@ public static class Scenes
 		Set(drag, "pressedTime", 0.1f);
 		Set(drag, "minPosition", -TableSpacing * 25);
 		Set(drag, "maxPosition", 0f);
+		Camera bodyCamera = Add<Camera>("DragCamera", null);
+		bodyCamera.transform.position = new Vector3(0, 0, -10);
+		Body(bodyCamera.gameObject);
+		bodyCamera.gameObject.AddComponent<DragCamera>().speedMoveCamera = 5;
 
 		// The warehouse and the market at the top, the tables stacked below them.
 		GameObject storage = Obj("Storage", null);
@@ -126,10 +130,10 @@ public static class Scenes
 			Box(platform, 6, 0.2f, false);
 			GameObject cover = Obj("UnlockPlaform" + i, platform.transform);
 			background.unlockPlaform.Add(cover);
-			if (i > 0)
-				tables.ladder.Add(Obj("Ladder" + i, slot.transform, false));
 			AddTableDiamond(i, locked);
 			game.tables.Add(BuildTable(i, tableTypes[i], slot.transform));
+			if (i > 0)
+				tables.ladder.Add(Obj("Ladder" + i, slot.transform, false));
 		}
 
 		BuildCharacters(game, wareHouse);
