@@ -1,0 +1,206 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// HUD and labels, number formatting, camera, loading and menu, object pool, effects (J26-J31).
+public class ServiceTests
+{
+	static List<GameObject> Pooled(string tag)
+	{
+		return ObjectPooler.sharedInstance.pooledObjects.Where(p => p.tag == tag).ToList();
+	}
+
+	static List<T> Active<T>() where T : Component
+	{
+		return ObjectPooler.sharedInstance.pooledObjects.Where(p => p.activeSelf && p.GetComponent<T>() != null).Select(p => p.GetComponent<T>()).ToList();
+	}
+
+	[Fact]
+	public void HudAndTableLabelsShowTheCurrentValuesEachFrame()
+	{
+		GameScene.Load();
+		GameScene.PassFirstSteps();
+		TableController tables = GameScene.Find<TableController>();
+		GameController game = GameScene.Find<GameController>();
+		GameScene.Wait(7);
+		Assert.True(tables.tableGold[0] > 0 && tables.tableProduct[0] > 0);
+		Assert.Equal(Utilities.ConvertCash(tables.tableGold[0]), tables.txtTableGoldRight[0].text);
+		Assert.Equal("0", tables.txtTableGoldLeft[0].text);
+		Assert.Equal(Utilities.ConvertCash(tables.tableProduct[0]), tables.txtTableProduct[0].text);
+
+		tables.totalGold = 100000;
+		game.totalDiamond = 1234;
+		tables.ButtonOpenTable(1);
+		tables.OnDialogProduction(1);
+		tables.OnDialogChangeProduct();
+		GameScene.Wait(0.1f);
+		tables.ChangeProduct(1);
+		tables.ChangeProduct(2);
+		GameScene.Wait(10);
+		Assert.True(tables.tableGold[0] > 0);
+		// Table 1 bakes from table 0's goods: table 0 feeds it, its gold shows on the left.
+		Assert.True(Table1.table1.isCheckOutProduct);
+		Assert.Equal(Utilities.ConvertCash(tables.tableGold[0]), tables.txtTableGoldLeft[0].text);
+		Assert.Equal("0", tables.txtTableGoldRight[0].text);
+		Assert.Equal(Utilities.ConvertCash(tables.tableGold[1]), tables.txtTableGoldRight[1].text);
+		Assert.Equal(Utilities.ConvertCash(tables.totalGold), tables.txtTotalGold.text);
+		Assert.Equal("1.2K", game.txtDiamond.text);
+
+		game.BtnActiveGuests();
+		GameScene.Wait(0.1f);
+		Assert.Matches("^00:(09:5[0-9]|10:00)$", game.txtTimeActiveGuests.text);
+		DateTimeUtils.GetInstance().PutDateTime(System.DateTime.Now.AddSeconds(-1), "timeActiveGuests");
+		GameScene.Wait(0.1f);
+		Assert.Equal("FEVER", game.txtTimeActiveGuests.text);
+		GameScene.NoErrors();
+	}
+
+	[Fact]
+	public void NumbersAreFormattedWithTheScenesSuffixes()
+	{
+		GameScene.Load();
+		string[] cash = { "0", "2", "999", "1K", "1.2K", "12.3K", "123K", "1.5M", "1.5B", "1T", "25aa", "4.2ak" };
+		double[] values = { 0.4, 2.5, 999.4, 1000, 1234, 12345, 123456, 1.5e6, 1.5e9, 1e12, 2.5e16, 4.15e45 };
+		Assert.Equal(cash, values.Select(Utilities.ConvertCash).ToArray());
+		Assert.Equal("0.46", Utilities.ConvertCashChooseProduct(0.456));
+		Assert.Equal("1.2K", Utilities.ConvertCashChooseProduct(1234));
+		Assert.Equal(new[] { "0s", "59s", "1m", "1m1s", "1h", "1h1m", "12h" },
+			new[] { 0, 59, 60, 61, 3600, 3661, 43200 }.Select(Utilities.ConvertTime).ToArray());
+
+		GameScene.Find<TableController>().totalGold = 2.5e6;
+		GameScene.Wait(0.1f);
+		Assert.Equal("2.5M", GameScene.Find<TableController>().txtTotalGold.text);
+	}
+
+	[Fact]
+	public void TheCameraDragsWithinItsBoundsJumpsAndShowsTheClick()
+	{
+		GameScene.Load();
+		DragCameraControll drag = GameScene.Find<DragCameraControll>();
+		Transform bodyCamera = GameScene.Find<DragCamera>().transform;
+		Assert.Equal(5, Camera.main.orthographicSize, 3);
+
+		// Held past pressedTime and dragged up: the camera goes down the tables; the Rigidbody2D camera too.
+		EngineHost.Mouse("down", 540, 960);
+		GameScene.Wait(0.2f);
+		EngineHost.Mouse("drag", 540, 1400);
+		GameScene.Wait(1);
+		EngineHost.Mouse("up", 540, 1400);
+		GameScene.Wait(0.1f);
+		Assert.InRange(drag.transform.position.y, -2.5f, -2f);
+		Assert.InRange(bodyCamera.position.y, -11.3f, -0.5f);
+
+		// Dragged down far: stops at the top bound.
+		EngineHost.Mouse("down", 540, 1800);
+		GameScene.Wait(0.2f);
+		EngineHost.Mouse("drag", 540, 0);
+		GameScene.Wait(1);
+		EngineHost.Mouse("up", 540, 0);
+		GameScene.Wait(0.1f);
+		Assert.Equal(0, drag.transform.position.y, 2);
+
+		// A dialog stops the drag.
+		GameScene.Find<TableController>().OnDialogChangeProduct();
+		EngineHost.Mouse("down", 540, 960);
+		GameScene.Wait(0.2f);
+		EngineHost.Mouse("drag", 540, 1400);
+		GameScene.Wait(1);
+		EngineHost.Mouse("up", 540, 1400);
+		Assert.Equal(0, drag.transform.position.y, 2);
+
+		drag.BtnMoveCam(1);
+		GameScene.Wait(1);
+		Assert.Equal(-Scenes.TableSpacing, drag.transform.position.y, 2);
+		drag.BtnMoveCam(0);
+		GameScene.Wait(1);
+		Assert.Equal(new Vector3(0, 0, -10), drag.transform.position);
+		Assert.False(drag.isCheckBtn);
+
+		EngineHost.Mouse("down", 270, 480);
+		drag.SpawnClick();
+		GameObject click = Pooled("ClickEff").Single();
+		Assert.True(click.activeSelf);
+		Assert.Equal(new Vector3(-1.40625f, -2.5f, 0), click.transform.position);
+		GameScene.NoErrors();
+	}
+
+	[Fact]
+	public void TheLoadingSceneAndTheMenuOpenGamePlay()
+	{
+		EngineHost.Reset();
+		Scenes.Register();
+		EngineHost.LoadScene(Scenes.Loading);
+		GameScene.Wait(1);
+		Assert.InRange(GameScene.Find<LoadingSecene>().slLoading.value, 0.95f, 1.05f);
+		GameScene.Wait(2.4f);
+		Assert.Equal(Scenes.Loading, EngineHost.sceneName);
+		GameScene.Wait(0.2f);
+		Assert.Equal(Scenes.GamePlay, EngineHost.sceneName);
+		Assert.NotNull(GameScene.Find<GameController>());
+
+		EngineHost.LoadScene(Scenes.Menu);
+		MenuController menu = GameScene.Find<MenuController>();
+		menu.LoadSecene();
+		Assert.True(menu.loadPanel.activeSelf);
+		GameScene.Wait(0.02f);
+		Assert.Equal(Scenes.GamePlay, EngineHost.sceneName);
+		Assert.NotNull(GameScene.Find<TableController>());
+		GameScene.NoErrors();
+	}
+
+	[Fact]
+	public void ThePoolReusesGrowsAndParents()
+	{
+		GameScene.Load();
+		DragCameraControll drag = GameScene.Find<DragCameraControll>();
+		drag.SpawnClick();
+		drag.SpawnClick();
+		List<GameObject> clicks = Pooled("ClickEff");
+		Assert.Equal(2, clicks.Count);
+		Assert.All(clicks, c => Assert.True(c.activeSelf));
+		Assert.All(clicks, c => Assert.Same(ObjectPooler.sharedInstance.transform, c.transform.parent));
+
+		GameScene.Wait(1.1f);
+		Assert.All(clicks, c => Assert.False(c.activeSelf));
+		drag.SpawnClick();
+		Assert.Equal(clicks, Pooled("ClickEff"));
+
+		Transform table = GameScene.Find<Table1>().transform;
+		Assert.Same(table, ObjectPooler.sharedInstance.GetPooledObject("Stone", table).transform.parent);
+		Assert.Null(ObjectPooler.sharedInstance.GetPooledObject("NoSuchTag"));
+		GameScene.NoErrors();
+	}
+
+	[Fact]
+	public void EffectsDriftFollowTheirOwnerAndHide()
+	{
+		GameScene.Load();
+		GameScene.PassFirstSteps();
+		GameScene.Wait(3);
+		// The carrier's goods ride above it, and hide when it climbs back into them.
+		List<OutPutMaterial> outputs = Active<OutPutMaterial>();
+		Assert.NotEmpty(outputs);
+		foreach (OutPutMaterial o in outputs)
+		{
+			Assert.Equal("Char2", o.outPutMaterial.tag);
+			Assert.True(Vector3.Distance(o.outPutMaterial.transform.position + new Vector3(0.1f, 0.5f, 0), o.transform.position) < 0.5f);
+		}
+
+		GameScene.Wait(4);
+		Assert.All(outputs, o => Assert.False(o.gameObject.activeSelf));
+		Assert.Equal("BoxRightAnim", GameScene.Find<BasketAnimator>().allAnim.currentState);
+		Transform pie = Active<AllPie>().First().transform, flour = Active<ProductController>().First().transform;
+		Vector3 pie0 = pie.position, flour0 = flour.position;
+		GameScene.Wait(0.1f);
+		Assert.True(pie.position.x < pie0.x && pie.position.y > pie0.y);
+		Assert.True(flour.position.x > flour0.x && flour.position.y < flour0.y);
+
+		GameScene.Wait(1.5f);
+		GameObject coinText = Pooled("TxtCoinPlusMarket").Single();
+		Assert.True(coinText.activeSelf);
+		GameScene.Wait(1);
+		Assert.False(coinText.activeSelf);
+		GameScene.NoErrors();
+	}
+}
