@@ -68,6 +68,10 @@ public static class Scenes
 		Set(drag, "pressedTime", 0.1f);
 		Set(drag, "minPosition", -TableSpacing * 25);
 		Set(drag, "maxPosition", 0f);
+		Camera bodyCamera = Add<Camera>("DragCamera", null);
+		bodyCamera.transform.position = new Vector3(0, 0, -10);
+		Body(bodyCamera.gameObject);
+		bodyCamera.gameObject.AddComponent<DragCamera>().speedMoveCamera = 5;
 
 		// The warehouse and the market at the top, the tables stacked below them.
 		GameObject storage = Obj("Storage", null);
