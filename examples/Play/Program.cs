@@ -159,6 +159,8 @@ public static class Program
 	{
 		if (value == null || value is UnityEngine.Object o && o == null)
 			return "null";
+		if (value is Transform tr)
+			return tr.position.ToString();
 		if (value is Text t)
 			return t.text;
 		if (value is GameObject g)
