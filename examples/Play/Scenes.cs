@@ -126,10 +126,10 @@ public static class Scenes
 			Box(platform, 6, 0.2f, false);
 			GameObject cover = Obj("UnlockPlaform" + i, platform.transform);
 			background.unlockPlaform.Add(cover);
-			if (i > 0)
-				tables.ladder.Add(Obj("Ladder" + i, slot.transform, false));
 			AddTableDiamond(i, locked);
 			game.tables.Add(BuildTable(i, tableTypes[i], slot.transform));
+			if (i > 0)
+				tables.ladder.Add(Obj("Ladder" + i, slot.transform, false));
 		}
 
 		BuildCharacters(game, wareHouse);
