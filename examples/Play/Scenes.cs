@@ -126,10 +126,10 @@ public static class Scenes
 			Box(platform, 6, 0.2f, false);
 			GameObject cover = Obj("UnlockPlaform" + i, platform.transform);
 			background.unlockPlaform.Add(cover);
-			if (i > 0)
-				tables.ladder.Add(Obj("Ladder" + i, slot.transform, false));
 			AddTableDiamond(i, locked);
 			game.tables.Add(BuildTable(i, tableTypes[i], slot.transform));
+			if (i > 0)
+				tables.ladder.Add(Obj("Ladder" + i, slot.transform, false));
 		}
 
 		BuildCharacters(game, wareHouse);
@@ -165,8 +165,6 @@ public static class Scenes
 		Children(point.bubbleProduct, 25);
 		Fill(point, table.transform);
 		Hide(point, "warningLeft", "warningRight");
-		if (point is Table1 first)
-			Hide(first, "btnUpgradesTuto", "imgTuto");
 
 		GameObject material = Obj("MaterialProduction", table.transform);
 		material.tag = "MaterialProduction";
