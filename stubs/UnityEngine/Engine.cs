@@ -431,7 +431,11 @@ namespace UnityEngine
 					if ((!body[i] && !body[j]) || a.gameObject == b.gameObject)
 						continue;
 					if (Overlap(a, b))
+					{
 						now.Add((a, b));
+						if (!a.isTrigger && !b.isTrigger && body[i] != body[j])
+							Land(body[i] ? a : b, body[i] ? b : a);
+					}
 				}
 			foreach (var pair in contacts)
 				if (!now.Contains(pair) && (pair.Item1.isTrigger || pair.Item2.isTrigger))
@@ -456,6 +460,16 @@ namespace UnityEngine
 					Deliver(pair.Item2, "OnCollisionEnter2D", new Collision2D { collider = pair.Item1 });
 				}
 			}
+		}
+
+		// A body falling onto a collider without a body lands on it: it rests on the top and stops (no bounce, no slide).
+		static void Land(Collider2D mover, Collider2D ground)
+		{
+			Rigidbody2D rb = mover.attachedRigidbody;
+			if (rb.velocity.y >= 0 || mover.Center.y <= ground.Center.y)
+				return;
+			rb.transform.position = rb.transform.position + new Vector3(0, ground.Center.y + ground.HalfExtents.y + mover.HalfExtents.y - 0.001f - mover.Center.y, 0);
+			rb.velocity = Vector2.zero;
 		}
 
 		static void Deliver(Collider2D to, string message, object arg)

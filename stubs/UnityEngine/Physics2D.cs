@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine's 2D physics: colliders, Rigidbody2D and Collision2D.
-// Bodies move by velocity and gravity; overlaps send the trigger and collision messages (see EngineHost.Physics).
+// Bodies move by velocity and gravity and land on colliders without a body; overlaps send the trigger and collision messages (see EngineHost.Physics).
 namespace UnityEngine
 {
 	public class Collider2D : Behaviour
