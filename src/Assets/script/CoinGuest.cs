@@ -27,7 +27,6 @@ public class CoinGuest : MonoBehaviour
             txtCoin.gameObject.SetActive(true);
             txtCoin.text = "+" + Utilities.ConvertCash(GameController.gameCtrl.idleCash);
             ri2d.gravityScale = 0;
-            TableController.table.totalGold += GameController.gameCtrl.idleCash;
         }
     }
     void Update()
