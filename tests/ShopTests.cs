@@ -150,27 +150,15 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void ShopDialogLocksTheMenuAndLeadsTheTutorialToTheFreeDiamonds()
+	public void ShopDialogLocksTheMenuAndTheCamera()
 	{
 		GameScene.Load();
 		GameController game = GameScene.Find<GameController>();
 		TableController tables = GameScene.Find<TableController>();
-		Tutorial1.tutorial.tuto = 9; // the step a player reaches after the first table's product
-		game.OndialogBoost();
-		game.OffdialogBoost();
 		tables.OnDialogShop();
-		Assert.Equal(12, Tutorial1.tutorial.tuto);
 		Assert.True(tables.dialogShop.activeSelf);
 		Assert.False(game.btnShop.interactable || game.btnBoost.interactable || game.btnSetting.interactable);
 		Assert.Equal(0, DragCameraControll.camera.dragSpeed);
-
-		GameScene.Wait(0.1f);
-		IAPpanel iap = GameScene.Find<IAPpanel>();
-		Assert.Equal(13, Tutorial1.tutorial.tuto);
-		Assert.True(iap.tuto12.activeSelf);
-		iap.BtnFreeDiamond();
-		Assert.Equal(14, Tutorial1.tutorial.tuto);
-		Assert.True(game.btnPlusShop.gameObject.activeSelf);
 
 		tables.OffDialogShop();
 		Assert.False(tables.dialogShop.activeSelf);

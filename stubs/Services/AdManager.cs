@@ -2,12 +2,10 @@
 // A rewarded video is loaded unless the host or a test says none is; showing it calls the reward callback,
 // as when the video was watched to the end.
 using System;
-using System.Collections.Generic;
 
 public static class AdManager
 {
 	public static bool videoLoaded = true;
-	public static readonly List<string> shown = new List<string>();
 
 	public static bool IsReady()
 	{
@@ -22,7 +20,6 @@ public static class AdManager
 				onFailed();
 			return;
 		}
-		shown.Add(placement);
 		onRewarded();
 	}
 }

@@ -14,7 +14,6 @@ namespace Spine
 	public class TrackEntry
 	{
 		public Animation Animation { get; internal set; }
-		public bool Loop { get; internal set; }
 	}
 
 	public class AnimationState
@@ -23,7 +22,7 @@ namespace Spine
 
 		public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
 		{
-			current = new TrackEntry { Animation = new Animation { name = animationName }, Loop = loop };
+			current = new TrackEntry { Animation = new Animation { name = animationName } };
 			return current;
 		}
 

@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		public static readonly List<Exception> errors = new List<Exception>();
 		public static string sceneName { get; private set; }
-		public static int frameCount { get { return frame; } }
 
 		public static void RegisterScene(string name, Action build)
 		{
@@ -139,7 +138,6 @@ namespace UnityEngine
 				AsyncOperation op = pendingLoad;
 				pendingLoad = null;
 				LoadScene(op.sceneName);
-				op.isDone = true;
 			}
 		}
 

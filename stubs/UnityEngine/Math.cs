@@ -76,9 +76,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Abs(float f) { return Math.Abs(f); }
-		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
 
 		public static float Clamp(float value, float min, float max)
 		{
@@ -128,10 +125,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
-		Mouse0 = 323,
-		Mouse1 = 324,
-		Mouse2 = 325
+		Mouse0 = 323
 	}
 
 	public static class Input
@@ -145,22 +139,13 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return held[button]; }
 		public static bool GetMouseButtonDown(int button) { return down[button]; }
 		public static bool GetMouseButtonUp(int button) { return up[button]; }
-		public static bool GetKey(KeyCode key) { return IsMouse(key) && held[key - KeyCode.Mouse0]; }
-		public static bool GetKeyDown(KeyCode key) { return IsMouse(key) && down[key - KeyCode.Mouse0]; }
-		public static bool GetKeyUp(KeyCode key) { return IsMouse(key) && up[key - KeyCode.Mouse0]; }
+		public static bool GetKey(KeyCode key) { return held[key - KeyCode.Mouse0]; }
+		public static bool GetKeyDown(KeyCode key) { return down[key - KeyCode.Mouse0]; }
+		public static bool GetKeyUp(KeyCode key) { return up[key - KeyCode.Mouse0]; }
 
 		public static float GetAxis(string axisName)
 		{
-			if (axisName == "Mouse X")
-				return (mousePosition.x - lastMouse.x) * 0.1f;
-			if (axisName == "Mouse Y")
-				return (mousePosition.y - lastMouse.y) * 0.1f;
-			return 0;
-		}
-
-		static bool IsMouse(KeyCode key)
-		{
-			return key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2;
+			return axisName == "Mouse Y" ? (mousePosition.y - lastMouse.y) * 0.1f : 0;
 		}
 	}
 }

@@ -43,13 +43,12 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public float gravityScale = 1;
-		public float mass = 1;
 		[System.NonSerialized]
 		public Vector2 velocity;
 
 		public void AddForce(Vector2 force)
 		{
-			velocity = velocity + force * (Time.fixedDeltaTime / mass);
+			velocity = velocity + force * Time.fixedDeltaTime;
 		}
 	}
 
@@ -57,6 +56,5 @@ namespace UnityEngine
 	{
 		public Collider2D collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 }

@@ -74,7 +74,6 @@ namespace UnityEngine
 	{
 		internal string sceneName;
 		public bool allowSceneActivation = true;
-		public bool isDone { get; internal set; }
 	}
 
 	public static class Application
@@ -117,12 +116,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip lastPlayed { get; private set; }
-		public int playCount { get; private set; }
 
 		public void PlayOneShot(AudioClip clip)
 		{
 			lastPlayed = clip;
-			playCount++;
 		}
 	}
 
