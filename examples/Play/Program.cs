@@ -79,13 +79,13 @@ public static class Program
 		object instance;
 		Type type;
 		string member;
-		if (!Resolve(target, output, out type, out instance, out member))
-			return;
 		if (target == "IAPpanel.FinishBuyIap")
 		{
 			output.WriteLine("IAPpanel.FinishBuyIap is the store's answer: buy with IAPpanel.BuyDiamond");
 			return;
 		}
+		if (!Resolve(target, output, out type, out instance, out member))
+			return;
 		foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
 		{
 			ParameterInfo[] ps = m.GetParameters();
@@ -139,13 +139,11 @@ public static class Program
 		}
 		member = target.Substring(dot + 1);
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type))
-		{
 			instance = UnityEngine.Object.FindObjectOfType(type);
-			if (instance == null && HasInstanceMember(type, member))
-			{
-				output.WriteLine("no active " + type.Name);
-				return false;
-			}
+		if (instance == null && HasInstanceMember(type, member))
+		{
+			output.WriteLine("no active " + type.Name);
+			return false;
 		}
 		return true;
 	}
