@@ -36,6 +36,13 @@ public static class GameScene
 		Wait(1);
 	}
 
+	// Quit (everything is saved) and start the game again on the same prefs.
+	public static void Restart()
+	{
+		EngineHost.Quit();
+		EngineHost.LoadScene(Scenes.GamePlay);
+	}
+
 	public static void NoErrors()
 	{
 		Assert.Empty(EngineHost.errors.Select(e => e.ToString()));

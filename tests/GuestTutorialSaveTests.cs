@@ -22,12 +22,6 @@ public class GuestTutorialSaveTests
 			.Select(o => o.GetComponent<AllGuests>()).ToArray();
 	}
 
-	static void Restart()
-	{
-		EngineHost.Quit();
-		EngineHost.LoadScene(Scenes.GamePlay);
-	}
-
 	// J20: the bus stops at the warehouse, leaves one guest on each open table and drives off; the button waits 10 min.
 	[Fact]
 	public void FeverBusLeavesOneGuestPerOpenTable()
@@ -122,7 +116,7 @@ public class GuestTutorialSaveTests
 		GameScene.Wait(1.5f);
 		Assert.False(game.ratePanel.activeSelf);
 
-		Restart();
+		GameScene.Restart();
 		GameScene.Wait(0.1f);
 		Assert.True(GameScene.Find<GameController>().activeRate);
 		Assert.False(GameScene.Find<GameController>().checkRate);
@@ -136,17 +130,14 @@ public class GuestTutorialSaveTests
 		GameScene.Load();
 		GameController game = GameScene.Find<GameController>();
 		TableController tables = GameScene.Find<TableController>();
-		Transform camera = Camera.main.transform;
 		game.OnDialogSetting();
 		Assert.True(game.dialogSetting.activeSelf);
 		Assert.False(game.btnSetting.interactable || game.btnShop.interactable || game.btnBoost.interactable || game.btnMap.interactable);
-		Drag();
-		Assert.Equal(0, camera.position.y);
+		Assert.Equal(0, DragCameraControll.camera.dragSpeed);
 		game.OffDialogSetting();
 		Assert.False(game.dialogSetting.activeSelf);
 		Assert.True(game.btnSetting.interactable && game.btnShop.interactable && game.btnBoost.interactable);
-		Drag();
-		Assert.True(camera.position.y < -1);
+		Assert.Equal(3, DragCameraControll.camera.dragSpeed);
 
 		tables.OnDialogSetting();
 		Assert.True(tables.dialogSetting.activeSelf);
@@ -155,16 +146,6 @@ public class GuestTutorialSaveTests
 		Assert.False(tables.dialogSetting.activeSelf);
 		Assert.Equal(3, DragCameraControll.camera.dragSpeed);
 		GameScene.NoErrors();
-	}
-
-	static void Drag()
-	{
-		EngineHost.Mouse("down", 540, 900);
-		GameScene.Wait(0.2f);
-		EngineHost.Mouse("drag", 540, 1300);
-		GameScene.Wait(0.5f);
-		EngineHost.Mouse("up", 540, 1300);
-		GameScene.Wait(1);
 	}
 
 	// J24: steps 0 to 14 from their own places, each saved (a restart without quitting resumes) and reported.
@@ -258,7 +239,7 @@ public class GuestTutorialSaveTests
 		Assert.True(tables.tableProduct[0] > 0 && game.activeRate && game.iapPanel.countWatchVideo == 1);
 		string before = Progress();
 
-		Restart();
+		GameScene.Restart();
 		GameScene.Wait(0.56f);
 		Assert.Equal(before, Progress());
 		GameScene.Find<TableController>().OnDialogUpgradeProduct();

@@ -6,6 +6,17 @@ using Xunit;
 // HUD and labels, number formatting, camera, loading and menu, object pool, effects (J26-J31).
 public class ServiceTests
 {
+	// Held past pressedTime, then dragged from one height of the screen to another and let go.
+	static void Drag(float fromY, float toY)
+	{
+		EngineHost.Mouse("down", 540, fromY);
+		GameScene.Wait(0.2f);
+		EngineHost.Mouse("drag", 540, toY);
+		GameScene.Wait(1);
+		EngineHost.Mouse("up", 540, toY);
+		GameScene.Wait(0.1f);
+	}
+
 	static List<GameObject> Pooled(string tag)
 	{
 		return ObjectPooler.sharedInstance.pooledObjects.Where(p => p.tag == tag).ToList();
@@ -82,31 +93,17 @@ public class ServiceTests
 		Assert.Equal(5, Camera.main.orthographicSize, 3);
 
 		// Held past pressedTime and dragged up: the camera goes down the tables; the Rigidbody2D camera too.
-		EngineHost.Mouse("down", 540, 960);
-		GameScene.Wait(0.2f);
-		EngineHost.Mouse("drag", 540, 1400);
-		GameScene.Wait(1);
-		EngineHost.Mouse("up", 540, 1400);
-		GameScene.Wait(0.1f);
+		Drag(960, 1400);
 		Assert.InRange(drag.transform.position.y, -2.5f, -2f);
 		Assert.InRange(bodyCamera.position.y, -11.3f, -0.5f);
 
 		// Dragged down far: stops at the top bound.
-		EngineHost.Mouse("down", 540, 1800);
-		GameScene.Wait(0.2f);
-		EngineHost.Mouse("drag", 540, 0);
-		GameScene.Wait(1);
-		EngineHost.Mouse("up", 540, 0);
-		GameScene.Wait(0.1f);
+		Drag(1800, 0);
 		Assert.Equal(0, drag.transform.position.y, 2);
 
 		// A dialog stops the drag.
 		GameScene.Find<TableController>().OnDialogChangeProduct();
-		EngineHost.Mouse("down", 540, 960);
-		GameScene.Wait(0.2f);
-		EngineHost.Mouse("drag", 540, 1400);
-		GameScene.Wait(1);
-		EngineHost.Mouse("up", 540, 1400);
+		Drag(960, 1400);
 		Assert.Equal(0, drag.transform.position.y, 2);
 
 		drag.BtnMoveCam(1);

@@ -98,8 +98,7 @@ public class UpgradeTests
 		Assert.True(lowest < game.tables[0].transform.position.y + 1);
 		house.OffDialogWareHouse();
 
-		EngineHost.Quit();
-		EngineHost.LoadScene(Scenes.GamePlay);
+		GameScene.Restart();
 		GameScene.Wait(3);
 		house = GameScene.Find<WareHouseController>();
 		Assert.Equal(11, house.levelHouse);

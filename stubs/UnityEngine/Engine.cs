@@ -37,13 +37,7 @@ namespace UnityEngine
 				initialStatics = SnapshotStatics();
 			foreach (var (field, value) in initialStatics)
 				field.SetValue(null, value is IList list ? CopyList(list) : Fresh(value));
-			foreach (Coroutine c in coroutines)
-				c.done = true;
-			objects = new List<GameObject>();
-			behaviours = new List<MonoBehaviour>();
-			coroutines = new List<Coroutine>();
-			contacts = new HashSet<(Collider2D, Collider2D)>();
-			DG.Tweening.Tweener.KillAll();
+			Clear();
 			pendingLoad = null;
 			sceneName = null;
 			scenes.Clear();
@@ -104,6 +98,11 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					c.destroyed = true;
 			}
+			Clear();
+		}
+
+		static void Clear()
+		{
 			foreach (Coroutine c in coroutines)
 				c.done = true;
 			objects = new List<GameObject>();
