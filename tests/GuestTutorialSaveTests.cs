@@ -51,6 +51,19 @@ public class GuestTutorialSaveTests
 		GameScene.NoErrors();
 	}
 
+	// The fever button hides while fewer than 2 tables are open, and shows again after a restart with two.
+	[Fact]
+	public void FeverButtonNeedsTwoTablesAndShowsAfterARestart()
+	{
+		GameScene.Load();
+		Assert.False(GameScene.Find<TableController>().btnActiveGuest.gameObject.activeSelf);
+		TwoTables();
+		GameScene.Restart();
+		GameScene.Wait(0.1f);
+		Assert.True(GameScene.Find<TableController>().btnActiveGuest.gameObject.activeSelf);
+		GameScene.NoErrors();
+	}
+
 	// J21: the first guest's coin flies on its own after 2-4 s with its label, the second is clicked as it lands;
 	// each adds idleCash once, when it reaches the gold icon.
 	[Fact]
@@ -98,7 +111,7 @@ public class GuestTutorialSaveTests
 		GameScene.Wait(1.5f);
 		Assert.False(game.ratePanel.activeSelf);
 
-		GameScene.Find<WareHouseController>().totalImportsUnlock = 1; // as a save with an import (the game has no unlock for it)
+		GameScene.Find<WareHouseController>().BtnUnlockImports();
 		tables.OnDialogChangeProduct();
 		tables.OffDialogChangeProduct();
 		GameScene.Wait(0.9f);

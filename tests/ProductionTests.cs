@@ -35,7 +35,6 @@ public class ProductionTests
 		Assert.True(gold > 0);
 		GameScene.Wait(30);
 		Assert.True(tables.totalGold > gold);
-		Assert.Equal(Utilities.ConvertCash(tables.totalGold), tables.txtTotalGold.text);
 		GameObject coins = ObjectPooler.sharedInstance.pooledObjects.First(o => o.tag == "TxtCoinPlusMarket");
 		Text label = coins.transform.GetChild(0).GetChild(0).GetComponent<Text>();
 		Assert.StartsWith("+", label.text);

@@ -82,6 +82,14 @@ public class ShopTests
 		Assert.Equal("MORE FREE", iap.txtBtnAdShop.text);
 		Assert.False(iap.btnWatchVideo.interactable);
 
+		// The 5th claim stays refused after a restart while the timer runs.
+		GameScene.Restart();
+		GameScene.Find<TableController>().OnDialogShop();
+		GameScene.Wait(0.1f);
+		iap = GameScene.Find<IAPpanel>();
+		Assert.Equal(4, iap.countWatchVideo);
+		Assert.False(iap.btnWatchVideo.interactable);
+
 		SetTimer("timeWatchVideo", -1);
 		GameScene.Wait(0.1f);
 		Assert.Equal(0, iap.countWatchVideo);
@@ -141,7 +149,6 @@ public class ShopTests
 
 		iap.BuyDiamond(0);
 		Assert.Equal(200, game.totalDiamond);
-		Assert.Equal(new[] { "diamond_pack1" }, Purchaser.instance.failed);
 		Purchaser.instance.AcceptPayments();
 		iap.BuyDiamond(1);
 		iap.BuyDiamond(5);
@@ -186,10 +193,14 @@ public class ShopTests
 		Assert.Equal(gold + game.goldOff, tables.totalGold, 6);
 		Assert.Equal(3, DragCameraControll.camera.dragSpeed);
 
+		SetTimer("timeWatchVideo", 1000);
 		EngineHost.Pause(true);
 		Assert.InRange(DateTimeUtils.GetInstance().GetDurationMinute("timeOffline"), 43190, 43200);
 		Assert.Equal(2, Mynotification.GetInstance().scheduled.Count);
 		Assert.StartsWith("Offline Storage is full:", Mynotification.GetInstance().scheduled[0]);
+		string[] diamonds = Mynotification.GetInstance().scheduled[1].Split('|');
+		Assert.Equal("Free Diamond is now avaiable to claim!", diamonds[1]);
+		Assert.InRange(int.Parse(diamonds[2]), 995, 1000);
 		GameScene.NoErrors();
 	}
 

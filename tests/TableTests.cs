@@ -194,23 +194,33 @@ public class TableTests
 		GameScene.NoErrors();
 	}
 
+	// A bought product is charged once: not again after a restart.
 	[Fact]
 	public void NewProductIsChargedAndPutOnTheSelectedTable()
 	{
 		GameScene.Load();
 		TableController tables = GameScene.Find<TableController>();
-		tables.totalGold = 10000;
+		tables.totalGold = 12000;
 		tables.OnDialogChangeProduct();
 		GameScene.Wait(0.1f);
 		ChoiceProductionInfor choice = GameScene.Find<ChoiceProductionInfor>();
 		tables.ChangeProduct(1);
 
-		Assert.Equal(4000, tables.totalGold);
+		Assert.Equal(6000, tables.totalGold);
 		Assert.Equal(2, TableController.totalProductActive);
 		Assert.True(tables.upGradeProduct[1].activeSelf && choice.upGradeProduct[1].activeSelf);
 		Assert.False(tables.unLockProduct[1].activeSelf || choice.unLockProduct[1].activeSelf || choice.imgBuyProduct[2].activeSelf);
 		Assert.Equal(1, Table1.table1.typeProduct);
 		Assert.Equal(1, Saved().setProduct[0]);
+
+		tables.OffDialogChangeProduct();
+		GameScene.Restart();
+		GameScene.Wait(0.1f);
+		tables = GameScene.Find<TableController>();
+		tables.OnDialogChangeProduct();
+		GameScene.Wait(0.1f);
+		tables.ChangeProduct(1);
+		Assert.Equal(6000, tables.totalGold);
 		GameScene.NoErrors();
 	}
 

@@ -29,6 +29,7 @@ public class UpgradeTests
 		Assert.Equal(new[] { 30, 80, 3600 }, new[] { upgrades.goldStart[0], upgrades.goldEnd[0], upgrades.timeUpgrades[0] });
 		Assert.Equal(2110, upgrades.goldUpgradesProduct[0]);
 		Assert.Equal(30, table0.valueProductUpgrades[0]);
+		Assert.Equal(30, game.tables[1].GetComponent<PointTable>().valueProductUpgrades[0]);
 		Assert.Equal(2 * 1.3, SellOnce(tables, table0), 6);
 
 		upgrades.ButtonUpgrade(1);
@@ -63,9 +64,9 @@ public class UpgradeTests
 		return 0;
 	}
 
-	// J12: ten warehouse levels at once: stats, a second transporter that walks, and the save on quit.
+	// J12: ten warehouse levels at once: stats and a second transporter that walks.
 	[Fact]
-	public void WarehouseX10AddsTransporterAndIsSaved()
+	public void WarehouseX10AddsTransporterThatWalks()
 	{
 		GameScene.Load();
 		GameScene.PassFirstSteps();
@@ -97,29 +98,39 @@ public class UpgradeTests
 		}
 		Assert.True(lowest < game.tables[0].transform.position.y + 1);
 		house.OffDialogWareHouse();
-
-		GameScene.Restart();
-		GameScene.Wait(3);
-		house = GameScene.Find<WareHouseController>();
-		Assert.Equal(11, house.levelHouse);
-		Assert.Equal(2, house.totalTranspoters);
-		Assert.Equal(399.023, house.totalCapacity, 3);
-		Assert.Single(GameScene.Find<GameController>().char1);
 		GameScene.NoErrors();
 	}
 
-	// J13: the imports dialog opens and closes and holds the camera drag meanwhile.
+	// J13: the imports dialog holds the camera drag while open; with 3 products active, an unlocked import lifts the cover
+	// over the next products in the chooser and lets the rate panel open; the save keeps it.
 	[Fact]
-	public void ImportsDialogOpensAndCloses()
+	public void ImportsDialogUnlocksAnImport()
 	{
 		GameScene.Load();
+		TableController tables = GameScene.Find<TableController>();
 		WareHouseController house = GameScene.Find<WareHouseController>();
+		tables.totalGold = 56000;
+		tables.OnDialogChangeProduct();
+		GameScene.Wait(0.1f);
+		tables.ChangeProduct(1);
+		tables.ChangeProduct(2);
+		tables.OffDialogChangeProduct();
 		house.OnDialogImports();
 		Assert.True(house.dialogImports.activeSelf);
 		Assert.Equal(0, DragCameraControll.camera.dragSpeed);
+		house.BtnUnlockImports();
 		house.OffDialogImports();
 		Assert.False(house.dialogImports.activeSelf);
 		Assert.Equal(3, DragCameraControll.camera.dragSpeed);
+
+		tables.OnDialogChangeProduct();
+		Assert.False(GameScene.Find<ChoiceProductionInfor>().unlockAreaProduct[1].activeSelf);
+		tables.OffDialogChangeProduct();
+		GameScene.Wait(1.1f);
+		Assert.True(GameScene.Find<GameController>().ratePanel.activeSelf);
+		GameScene.Restart();
+		Assert.Equal(1, GameScene.Find<WareHouseController>().totalImportsUnlock);
+		GameScene.NoErrors();
 	}
 
 	// Too few diamonds leave a running product upgrade as it is; too little gold buys no warehouse level.

@@ -329,6 +329,7 @@ public static class Scenes
 		tables.dialogShop.AddComponent<BouderIAP>();
 		Fill(iap, tables.dialogShop.transform);
 		Hide(iap, "confirmPanel", "tuto12", "oclock");
+		iap.btnWatchVideo.interactable = false;
 		game.iapPanel = iap;
 
 		game.dialogBoost = Obj("DialogBoost", ui.transform, false);
@@ -395,8 +396,10 @@ public static class Scenes
 		t.arrowWarningX10 = Many<GameObject>(25, "ArrowWarningX10", ui, 0, false);
 		t.arrowWarningX50 = Many<GameObject>(25, "ArrowWarningX50", ui, 0, false);
 		t.btnChoice = Many<GameObject>(24, "BtnChoice", ui, 2);
-		t.unLockProduct = Many<GameObject>(24, "UnLockProduct", ui);
-		t.upGradeProduct = Many<GameObject>(24, "UpGradeProduct", ui, 1, false);
+		// The chooser's entries: one set of objects, held by both lists.
+		ChoiceProductionInfor choice = t.dialogChangeProduct.GetComponent<ChoiceProductionInfor>();
+		t.unLockProduct = new List<GameObject>(choice.unLockProduct);
+		t.upGradeProduct = new List<GameObject>(choice.upGradeProduct);
 		t.upGradeProduct[0].SetActive(true);
 		t.unLockProduct[0].SetActive(false);
 		t.allProduct = Obj("AllProduct", ui);
@@ -411,7 +414,6 @@ public static class Scenes
 		Children(t.btnUpgrades.gameObject, 4);
 		Fill(t, ui);
 		Hide(t, "glowButton", "tutoImg8", "tutoImg9", "effUnlock", "tutuImg5");
-		t.btnActiveGuest.gameObject.SetActive(false);
 	}
 
 	static void FillGameController(GameController g)

@@ -1130,7 +1130,7 @@ public class UpgradesInfor : MonoBehaviour
             goldEnd[chkNumbProduct] = 80;
             txtGoldStart[chkNumbProduct].text = "+" + goldStart[chkNumbProduct] + "%";
             txtGoldEnd[chkNumbProduct].text = "+" + goldEnd[chkNumbProduct] + "%";
-            PointTable.table.valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
+            foreach (GameObject table in GameController.gameCtrl.tables) table.GetComponent<PointTable>().valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
             SaveGoldUpgradesData();
         }
 
@@ -1142,7 +1142,7 @@ public class UpgradesInfor : MonoBehaviour
             goldEnd[chkNumbProduct] = 150;
             txtGoldStart[chkNumbProduct].text = "+" + goldStart[chkNumbProduct] + "%";
             txtGoldEnd[chkNumbProduct].text = "+" + goldEnd[chkNumbProduct] + "%";
-            PointTable.table.valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
+            foreach (GameObject table in GameController.gameCtrl.tables) table.GetComponent<PointTable>().valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
             SaveGoldUpgradesData();
         }
 
@@ -1154,7 +1154,7 @@ public class UpgradesInfor : MonoBehaviour
             goldEnd[chkNumbProduct] = 250;
             txtGoldStart[chkNumbProduct].text = "+" + goldStart[chkNumbProduct] + "%";
             txtGoldEnd[chkNumbProduct].text = "+" + goldEnd[chkNumbProduct] + "%";
-            PointTable.table.valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
+            foreach (GameObject table in GameController.gameCtrl.tables) table.GetComponent<PointTable>().valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
             SaveGoldUpgradesData();
         }
 
@@ -1166,7 +1166,7 @@ public class UpgradesInfor : MonoBehaviour
             goldEnd[chkNumbProduct] = 400;
             txtGoldStart[chkNumbProduct].text = "+" + goldStart[chkNumbProduct] + "%";
             txtGoldEnd[chkNumbProduct].text = "+" + goldEnd[chkNumbProduct] + "%";
-            PointTable.table.valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
+            foreach (GameObject table in GameController.gameCtrl.tables) table.GetComponent<PointTable>().valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
             SaveGoldUpgradesData();
         }
 
@@ -1176,7 +1176,7 @@ public class UpgradesInfor : MonoBehaviour
             goldEnd[chkNumbProduct] = 400;
             txtGoldStart[chkNumbProduct].text = "Max";
             txtGoldEnd[chkNumbProduct].text = "Max";
-            PointTable.table.valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
+            foreach (GameObject table in GameController.gameCtrl.tables) table.GetComponent<PointTable>().valueProductUpgrades[chkNumbProduct] = goldStart[chkNumbProduct];
             for (int i = 0; i < btnShowMax[chkNumbProduct].transform.childCount; i++)
             {
                 btnShowMax[chkNumbProduct].transform.GetChild(i).gameObject.SetActive(false);

@@ -281,7 +281,7 @@ public class GameController : MonoBehaviour
             DateTimeUtils.GetInstance().PutDateTime(System.DateTime.Now.AddSeconds(12 * 60 * 60), "timeOffline");
             SaveData.dataSave.Save();
             Mynotification.GetInstance().SendNoti("Offline Storage is full:", "Come back and claim your cash", 12 * 60 * 60, Assets.SimpleAndroidNotifications.Enums.NotificationIcon.Coin);
-            Mynotification.GetInstance().SendNoti("Pay check!:", "Free Diamond is now avaiable to claim!", (int)DateTimeUtils.GetInstance().GetDurationMinute("timeOffline"), Assets.SimpleAndroidNotifications.Enums.NotificationIcon.Diamond);
+            Mynotification.GetInstance().SendNoti("Pay check!:", "Free Diamond is now avaiable to claim!", (int)DateTimeUtils.GetInstance().GetDurationMinute("timeWatchVideo"), Assets.SimpleAndroidNotifications.Enums.NotificationIcon.Diamond);
         }
     }
     void OnApplicationFocus(bool hasFocus)

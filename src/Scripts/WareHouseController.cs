@@ -2345,5 +2345,10 @@ public class WareHouseController : MonoBehaviour
         DragCameraControll.camera.dragSpeed = 3;
         dialogImports.SetActive(false);
     }
+
+    public void BtnUnlockImports()
+    {
+        totalImportsUnlock++;
+    }
    
 }

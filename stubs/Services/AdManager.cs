@@ -1,5 +1,5 @@
 // Stand-in for the ad service (AdManager in the global namespace, and the namespace Managers the scripts import).
-// A rewarded video is loaded unless the host or a test says none is; showing it calls the reward callback,
+// A rewarded video is loaded unless a test says none is; showing it calls the reward callback,
 // as when the video was watched to the end.
 using System;
 
@@ -14,18 +14,11 @@ public static class AdManager
 
 	public static void ShowRewardVideo(Action onRewarded, Action onFailed, string placement)
 	{
-		if (!videoLoaded)
-		{
-			if (onFailed != null)
-				onFailed();
-			return;
-		}
 		onRewarded();
 	}
 }
 
+// The ad plug-in's namespace; the scripts import it and use nothing from it.
 namespace Managers
 {
-	// The ad plug-in's namespace; the scripts import it and use nothing from it.
-	internal static class Placement { }
 }

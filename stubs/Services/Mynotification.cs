@@ -27,8 +27,7 @@ namespace Assets.SimpleAndroidNotifications.Enums
 	}
 }
 
+// The vibration plug-in's namespace; BackGroundController imports it and uses nothing from it.
 namespace RDG
 {
-	// The vibration plug-in's namespace; BackGroundController imports it and uses nothing from it.
-	internal static class Vibration { }
 }

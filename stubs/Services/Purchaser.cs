@@ -1,12 +1,9 @@
 // Stand-in for the store (Unity IAP's Purchaser). It answers unpaid: a purchase fails and nothing is credited.
 // Only a test's own call to AcceptPayments may make purchases succeed; then it calls IAPpanel.FinishBuyIap(pack).
-using System.Collections.Generic;
-
 public class Purchaser
 {
 	public static Purchaser instance = new Purchaser();
 	bool paymentsAccepted;
-	public readonly List<string> failed = new List<string>();
 
 	public void AcceptPayments()
 	{
@@ -24,7 +21,5 @@ public class Purchaser
 	{
 		if (paymentsAccepted)
 			IAPpanel.iapPanel.FinishBuyIap(pack);
-		else
-			failed.Add("diamond_pack" + (pack + 1));
 	}
 }
