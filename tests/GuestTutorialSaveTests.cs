@@ -56,8 +56,10 @@ public class GuestTutorialSaveTests
 	public void FeverButtonNeedsTwoTablesAndShowsAfterARestart()
 	{
 		GameScene.Load();
-		Assert.False(GameScene.Find<TableController>().btnActiveGuest.gameObject.activeSelf);
-		TwoTables();
+		TableController tables = GameScene.Find<TableController>();
+		Assert.False(tables.btnActiveGuest.gameObject.activeSelf);
+		tables.totalGold = 1000;
+		tables.ButtonOpenTable(1);
 		GameScene.Restart();
 		GameScene.Wait(0.1f);
 		Assert.True(GameScene.Find<TableController>().btnActiveGuest.gameObject.activeSelf);
