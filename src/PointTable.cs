@@ -217,7 +217,7 @@ public class PointTable : MonoBehaviour
             TableController.table.originalProduces[indexTable] = myData.originalProduct[indexTable];
             TableController.table.originalPower[indexTable] = TableController.table.originalNeeds[indexTable] / 60;
             TableController.table.plusUpgrateNeeds[indexTable] = (TableController.table.originalNeeds[indexTable] * 1.07f) - TableController.table.originalNeeds[indexTable];
-            TableController.table.plusUpgradeProduces[indexTable] = (TableController.table.plusUpgradeProduces[indexTable] * 1.07f) - TableController.table.plusUpgradeProduces[indexTable];
+            TableController.table.plusUpgradeProduces[indexTable] = (TableController.table.originalProduces[indexTable] * 1.07f) - TableController.table.originalProduces[indexTable];
             TableController.table.plusUpgradePower[indexTable] = (TableController.table.originalNeeds[indexTable] * 1.07f) / 60 - TableController.table.originalPower[indexTable];
             TableController.table.tableConvert[indexTable] = TableController.table.originalNeeds[indexTable] / 20;
             TableController.table.levelTable[indexTable] = myData.levelTable[indexTable];

@@ -46,7 +46,7 @@ public class ServiceTests
 		GameScene.Wait(10);
 		Assert.Equal(Utilities.ConvertCash(tables.tableGold[1]), tables.txtTableGoldRight[1].text);
 		Assert.Equal(Utilities.ConvertCash(tables.totalGold), tables.txtTotalGold.text);
-		Assert.Equal("1.2K", game.txtDiamond.text);
+		Assert.Equal("1.23K", game.txtDiamond.text);
 		GameScene.NoErrors();
 	}
 
@@ -54,11 +54,11 @@ public class ServiceTests
 	public void NumbersAreFormattedWithTheScenesSuffixes()
 	{
 		GameScene.Load();
-		string[] cash = { "2", "1.2K", "123K", "4.2ak" };
-		double[] values = { 2.5, 1234, 123456, 4.15e45 };
+		string[] cash = { "2", "1.23K", "123K", "4.15ak", "20000al" };
+		double[] values = { 2.5, 1234, 123456, 4.15e45, 2e52 };
 		Assert.Equal(cash, values.Select(Utilities.ConvertCash).ToArray());
 		Assert.Equal("0.46", Utilities.ConvertCashChooseProduct(0.456));
-		Assert.Equal("1.2K", Utilities.ConvertCashChooseProduct(1234));
+		Assert.Equal("1.23K", Utilities.ConvertCashChooseProduct(1234));
 		Assert.Equal(new[] { "59s", "1m", "1m1s", "1h", "1h1m" },
 			new[] { 59, 60, 61, 3600, 3661 }.Select(Utilities.ConvertTime).ToArray());
 	}
@@ -142,6 +142,16 @@ public class ServiceTests
 		Transform table = GameScene.Find<Table1>().transform;
 		Assert.Same(table, ObjectPooler.sharedInstance.GetPooledObject("Stone", table).transform.parent);
 		Assert.Null(ObjectPooler.sharedInstance.GetPooledObject("NoSuchTag"));
+
+		// An item that does not grow has its amount made at the start, and only that.
+		EngineHost.LoadScene(Scenes.GamePlay);
+		ObjectPooler.ObjectPoolItem item = ObjectPooler.sharedInstance.itemsToPool.Find(i => i.objectToPool.tag == "TxtNotAd");
+		item.shouldExpand = false;
+		item.amountToPool = 1;
+		GameScene.Wait(0.1f);
+		ObjectPooler.sharedInstance.GetPooledObject("TxtNotAd").SetActive(true);
+		Assert.Null(ObjectPooler.sharedInstance.GetPooledObject("TxtNotAd"));
+		Assert.Single(Pooled("TxtNotAd"));
 		GameScene.NoErrors();
 	}
 

@@ -49,12 +49,12 @@ public class ShopTests
 		Assert.InRange(boost.slBoost.value, 21590, 21600);
 		Assert.Equal(4, TrackingForm.instance.AdsBoostCount);
 
-		SetTimer("timeBoost", 60);
-		GameScene.Wait(0.1f);
-		Assert.Equal((2, 1.0, 0), (game.incomeBoost, game.speedBoost, game.wolkingBoost));
+		// Out while all three run (the dialog closed meanwhile): every boost ends and its button is back.
 		SetTimer("timeBoost", -1);
 		GameScene.Wait(0.1f);
-		Assert.Equal(1, game.incomeBoost);
+		Assert.Equal((1, 1.0, 0), (game.incomeBoost, game.speedBoost, game.wolkingBoost));
+		Assert.True(boost.walkingSpeedOn.activeSelf && boost.wolkingSpeedOn.activeSelf);
+		Assert.False(boost.walkingSpeedOff.activeSelf || boost.wolkingSpeedOff.activeSelf);
 		Assert.Equal("Inactive", boost.txtTimeBoost.text);
 		game.OffdialogBoost();
 		Assert.False(game.dialogBoost.activeSelf);
@@ -184,8 +184,12 @@ public class ShopTests
 		Assert.InRange(game.totalTimeOff, 599, 603);
 		Assert.Equal(game.totalTimeOff, game.timeOffline.value);
 		Assert.True(game.idleCash > 0);
-		Assert.Equal(game.totalTimeOff * game.idleCash, game.goldOff, 6);
+		Assert.Equal(game.totalTimeOff / 60 * game.idleCash, game.goldOff, 6);
 		Assert.Equal(Utilities.ConvertCash(game.goldOff), game.txtGoldOff.text);
+		Assert.Equal("00:10:0", game.txtTimeOff.text.Substring(0, 7));
+		// The focus message that follows the start (as in Unity) finds the absence already paid.
+		EngineHost.Focus(true);
+		Assert.InRange(game.totalTimeOff, 599, 603);
 		double gold = tables.totalGold;
 
 		game.OffDialogGoldOff();

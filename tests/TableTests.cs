@@ -101,6 +101,16 @@ public class TableTests
 		Assert.True(game.btnSetting.interactable && game.btnShop.interactable && game.btnBoost.interactable);
 		Assert.Equal(3, DragCameraControll.camera.dragSpeed);
 		Assert.Equal(new[] { 40, 895.7241381455713 }, new[] { Saved().goldWarning[0], Saved().goldWarningX10[0] });
+
+		// The kitchen at level 2 opened right after table 1 at level 1: its own sliders at once.
+		tables.totalGold = 790;
+		tables.ButtonOpenTable(1);
+		tables.OnDialogProduction(0);
+		tables.UpgradeX1();
+		tables.BtnLevelUp();
+		tables.OnDialogProduction(1);
+		tables.OnDialogProduction(0);
+		Assert.Equal((1, 2), (tables.slTotalUpgrades.value, tables.slCrrUpgrades.value));
 		GameScene.NoErrors();
 	}
 
@@ -140,6 +150,12 @@ public class TableTests
 		Assert.Equal(gold - max, tables.totalGold);
 		Assert.True(levels > 1 && tables.totalGold < tables.arrGoldX1[0]);
 		Assert.Equal(62 + levels, Saved().levelTable[0]);
+
+		// After a restart the +produces preview is worked out from the saved production.
+		GameScene.Restart();
+		GameScene.Wait(1);
+		tables = GameScene.Find<TableController>();
+		Assert.Equal(tables.originalProduces[0] * 1.07f - tables.originalProduces[0], tables.plusUpgradeProduces[0]);
 		GameScene.NoErrors();
 	}
 
@@ -188,6 +204,10 @@ public class TableTests
 		Assert.True(Table1.table1.isCheckOutProduct && Table4.table4.isCheckOutProduct);
 		Assert.True(Shows(tables.allProduct, 2) && Shows(tables.imgTypeProduct, 2) && Shows(tables.allNeeds, 2));
 		Assert.True(tables.btnChoice[2].transform.GetChild(0).gameObject.activeSelf);
+		// Product 20 needs what product 0 needs, as 21 and the other one-input products do.
+		tables.SaveSetProduct(4, 20);
+		tables.ShowImgChoiceProduct();
+		Assert.True(Shows(tables.allProduct, 20) && Shows(tables.allNeeds, 0));
 
 		tables.OffDialogChangeProduct();
 		Assert.False(tables.dialogChangeProduct.activeSelf);

@@ -18,6 +18,15 @@ public class UpgradeTests
 		UpgradesInfor upgrades = GameScene.Find<UpgradesInfor>();
 		upgrades.ButtonUpgrade(0);
 		Assert.Equal(3000 - 211, tables.totalGold);
+		// One upgrade at a time: product 1 waits for product 0's timer, even after a restart.
+		upgrades.ButtonUpgrade(1);
+		Assert.Equal((3000 - 211, 0), (tables.totalGold, upgrades.count[1]));
+		GameScene.Restart();
+		tables = GameScene.Find<TableController>();
+		game = GameScene.Find<GameController>();
+		table0 = game.tables[0].GetComponent<PointTable>();
+		tables.OnDialogUpgradeProduct();
+		upgrades = GameScene.Find<UpgradesInfor>();
 		GameScene.Wait(1);
 		Assert.Equal(1, upgrades.count[0]);
 		Assert.True(upgrades.imgTimeUpgrade.activeSelf);

@@ -91,7 +91,7 @@ public static class Program
 			ParameterInfo[] ps = m.GetParameters();
 			if (m.Name != member || ps.Length != (arg == null ? 0 : 1))
 				continue;
-			object[] values = arg == null ? new object[0] : new object[] { ps[0].ParameterType == typeof(int) ? (object)int.Parse(arg) : arg };
+			object[] values = arg == null ? new object[0] : new object[] { Convert.ChangeType(arg, ps[0].ParameterType) };
 			try
 			{
 				object result = m.Invoke(m.IsStatic ? null : instance, values);

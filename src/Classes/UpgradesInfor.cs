@@ -84,9 +84,15 @@ public class UpgradesInfor : MonoBehaviour
             ShowAllGoldUpgrades();          
         }
         // Get Done upgrades 
-        DoneUpgrades();
+        if (DateTimeUtils.GetInstance().GetDurationMinute("timeupgrades") <= 0 && DateTimeUtils.canCount == true)
+        {
+            DoneUpgrades();
+        }
         // Get text upgrades
-        TextUpgrades();
+        if (DateTimeUtils.GetInstance().GetDurationMinute("timeupgrades") <= 0)
+        {
+            TextUpgrades();
+        }
     }
 
     void OnEnable()
@@ -293,6 +299,11 @@ public class UpgradesInfor : MonoBehaviour
     /// </summary>
     public void ClickUpgrades(int numbClick)
     {             
+        // One upgrade at a time: the time upgrade and chkNumbProduct are shared
+        if (DateTimeUtils.canCount == true)
+        {
+            return;
+        }
         // get value 
         count[numbClick] = count[numbClick] + 1;
         switch (count[numbClick])

@@ -148,10 +148,10 @@ public class GameController : MonoBehaviour
         {
             DragCameraControll.camera.dragSpeed = 0f;
             totalTimeOff = (12 * 60 * 60) - DateTimeUtils.GetInstance().GetDurationMinute("timeOffline");
-            goldOff = totalTimeOff * idleCash;
+            goldOff = totalTimeOff / 60 * idleCash;
             timeOffline.value = totalTimeOff;
-            DateTimeUtils.GetInstance().PutDateTime(System.DateTime.Now.AddSeconds(totalTimeOff), "timeOffline");
-            txtTimeOff.text = "" + DateTimeUtils.GetInstance().GetStringDateTime(DateTimeUtils.GetInstance().GetDurationMinute("timeOffline"));
+            DateTimeUtils.GetInstance().PutDateTime(System.DateTime.Now.AddSeconds((12 * 60 * 60)), "timeOffline");
+            txtTimeOff.text = "" + DateTimeUtils.GetInstance().GetStringDateTime(totalTimeOff);
             txtGoldOff.text = "" + Utilities.ConvertCash(goldOff);
             dialogGoldOffline.SetActive(true);
         }
@@ -159,7 +159,7 @@ public class GameController : MonoBehaviour
         {
             DragCameraControll.camera.dragSpeed = 0f;
             totalTimeOff = (12 * 60 * 60);
-            goldOff = totalTimeOff * idleCash;
+            goldOff = totalTimeOff / 60 * idleCash;
             timeOffline.value = totalTimeOff;
             DateTimeUtils.GetInstance().PutDateTime(System.DateTime.Now.AddSeconds((12 * 60 * 60)), "timeOffline");
             txtTimeOff.text = "" + DateTimeUtils.GetInstance().GetStringDateTime(totalTimeOff);

@@ -415,7 +415,7 @@ public class WareHouseController : MonoBehaviour
                 showPlusCapa = showPlusCapa - exceptCapa;
                           
 
-                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + 2 / (showPlusWalk + totalWalkSpeed);
+                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + countTable * 2 / (showPlusWalk + totalWalkSpeed);
                 showPlusResource = (((showPlusCapa + totalCapacity) / totalTimeResource) * (60) * (showPlusTranspoters + totalTranspoters)) - totalResourceTransport;
 
 
@@ -487,7 +487,7 @@ public class WareHouseController : MonoBehaviour
                 showPlusLoading = showPlusLoading - exceptLoading;
                 showPlusCapa = showPlusCapa - exceptCapa;                
 
-                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + 2 / (showPlusWalk + totalWalkSpeed);
+                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + countTable * 2 / (showPlusWalk + totalWalkSpeed);
                 showPlusResource = (((showPlusCapa + totalCapacity) / totalTimeResource) * (60) * (showPlusTranspoters + totalTranspoters)) - totalResourceTransport;
 
 
@@ -561,7 +561,7 @@ public class WareHouseController : MonoBehaviour
                 showPlusCapa = showPlusCapa - exceptCapa;
                 
 
-                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + 2 / (showPlusWalk + totalWalkSpeed);
+                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + countTable * 2 / (showPlusWalk + totalWalkSpeed);
                 showPlusResource = (((showPlusCapa + totalCapacity) / totalTimeResource) * (60) * (showPlusTranspoters + totalTranspoters)) - totalResourceTransport;
 
 
@@ -669,7 +669,7 @@ public class WareHouseController : MonoBehaviour
                     btnUpgrades.interactable = true;
                 }
 
-                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + 2 / (showPlusWalk + totalWalkSpeed);
+                totalTimeResource = (showPlusCapa + totalCapacity) * 2 / (showPlusLoading + totalLoadingSpeed) + countTable * 2 / (showPlusWalk + totalWalkSpeed);
                 showPlusResource = (((showPlusCapa + totalCapacity) / totalTimeResource) * (60) * (showPlusTranspoters + totalTranspoters)) - totalResourceTransport;
 
                 txtPlusTranspoters.text = "+" + Utilities.ConvertCash(showPlusTranspoters);
@@ -1750,7 +1750,7 @@ public class WareHouseController : MonoBehaviour
       
             }
 
-            if(550 <= levelHouse && levelHouse <= 799)
+            if(550 <= levelHouse && levelHouse <= 800)
             {
                 if(plusTranspoters > 0)
                 {
@@ -1758,7 +1758,7 @@ public class WareHouseController : MonoBehaviour
                     plusTranspoters = plusTranspoters - plusTranspoters;
                 }
 
-                if(levelHouse > 550)
+                if(levelHouse > 550 && levelHouse < 800)
                 {
                     totalLoadingSpeed = totalLoadingSpeed * 1.12;
                     plusLoadingSpeed = totalLoadingSpeed * 1.12 - totalLoadingSpeed;

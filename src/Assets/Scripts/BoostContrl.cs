@@ -57,7 +57,13 @@ public class BoostContrl : MonoBehaviour
             slBoost.value = 0f;
             totalIncomeOn.SetActive(true);
             totalIncomeOff.SetActive(false);
+            walkingSpeedOn.SetActive(true);
+            walkingSpeedOff.SetActive(false);
+            wolkingSpeedOn.SetActive(true);
+            wolkingSpeedOff.SetActive(false);
             GameController.gameCtrl.incomeBoost = 1;
+            GameController.gameCtrl.speedBoost = 1;
+            GameController.gameCtrl.wolkingBoost = 0;
         }
 
         slBoost.value = (float)DateTimeUtils.GetInstance().GetDurationMinute("timeBoost");

@@ -7,7 +7,7 @@ public class DragCamera : MonoBehaviour
     public static bool click, moveObj, onCanvas;
 
     Vector3 mousePosition;
-    bool goTarget;
+    bool goTarget, mouseHeld;
     Rigidbody2D rigidbody;
     public float speedMoveCamera;
 
@@ -23,17 +23,19 @@ public class DragCamera : MonoBehaviour
         }  
         
 
-        if (Input.GetKeyUp(KeyCode.Mouse0))
+        if (!Input.GetKey(KeyCode.Mouse0) && mouseHeld)
         {
             onCanvas = false;
             moveObj = false;
         }
 
-        if(Input.GetKeyDown(KeyCode.Mouse0))
+        if(Input.GetKey(KeyCode.Mouse0) && !mouseHeld)
         {
             goTarget = false;
             rigidbody.velocity = UnityEngine.Vector2.zero;
+            mousePosition = Input.mousePosition;
         }
+        mouseHeld = Input.GetKey(KeyCode.Mouse0);
 
         if(Input.GetKey(KeyCode.Mouse0) && !onCanvas && !moveObj)
         {

@@ -304,7 +304,7 @@ public partial class TableController : MonoBehaviour {
                 for (int i = 0 ; i < allNeeds.transform.childCount ; i++) {
                     allNeeds.transform.GetChild(i).gameObject.SetActive(false);
                 }
-                if (setProduct[chkTableUpgrades] == 0 || setProduct[chkTableUpgrades] == 1 || setProduct[chkTableUpgrades] == 4 || setProduct[chkTableUpgrades] == 5 || setProduct[chkTableUpgrades] == 8 || setProduct[chkTableUpgrades] == 9 || setProduct[chkTableUpgrades] == 12 || setProduct[chkTableUpgrades] == 13 || setProduct[chkTableUpgrades] == 16 || setProduct[chkTableUpgrades] == 17) {
+                if (setProduct[chkTableUpgrades] == 0 || setProduct[chkTableUpgrades] == 1 || setProduct[chkTableUpgrades] == 4 || setProduct[chkTableUpgrades] == 5 || setProduct[chkTableUpgrades] == 8 || setProduct[chkTableUpgrades] == 9 || setProduct[chkTableUpgrades] == 12 || setProduct[chkTableUpgrades] == 13 || setProduct[chkTableUpgrades] == 16 || setProduct[chkTableUpgrades] == 17 || setProduct[chkTableUpgrades] == 20 || setProduct[chkTableUpgrades] == 21) {
                     allNeeds.transform.GetChild(0).gameObject.SetActive(true);
                 }
                 else {

@@ -15,6 +15,16 @@ public class ObjectPooler : MonoBehaviour
 	void Start()
 	{
 		pooledObjects = new List<GameObject>();
+		foreach (ObjectPoolItem item in itemsToPool)
+		{
+			for (int i = 0; i < item.amountToPool; i++)
+			{
+				GameObject obj = (GameObject) Instantiate(item.objectToPool);
+				obj.transform.SetParent(transform, false);
+				obj.SetActive(false);
+				pooledObjects.Add(obj);
+			}
+		}
 	}
 
 	public GameObject GetPooledObject(string tag,Transform parent = null)
@@ -23,6 +33,8 @@ public class ObjectPooler : MonoBehaviour
 		{
 			if (!pooledObjects[i].activeInHierarchy && pooledObjects[i].tag == (tag))
 			{
+				if(parent !=null)
+					pooledObjects[i].transform.SetParent(parent,false);
 				return pooledObjects[i];
 			}
 		}

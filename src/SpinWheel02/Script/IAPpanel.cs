@@ -52,6 +52,7 @@ public class IAPpanel : MonoBehaviour {
             {
                 txtBtnAdShop.text = "MORE FREE";
                 txtTitleAd.text = "Come back in every 4 Hours to get FREE DIAMOND";
+                btnWatchVideo.interactable = false;
             }
             else
             {

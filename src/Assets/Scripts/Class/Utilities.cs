@@ -31,7 +31,7 @@ public class Utilities : MonoBehaviour
             return Math.Round(cash).ToString();
 
         //start at thousands
-        int index = 0;
+        int index = instance.cashFormat.Length - 1;
         double value = 0;
         for (var i = 0; i < instance.cashFormat.Length; i++)
         {
@@ -39,7 +39,7 @@ public class Utilities : MonoBehaviour
 
             if (value < 1000)
             {
-                value = Math.Round(value, value < 100 ? (cash < 10 ? 2 : 1) : 0); ;
+                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0); ;
                 index = i;
                 break;
             }
@@ -52,7 +52,7 @@ public class Utilities : MonoBehaviour
             return Math.Round(cash, 2).ToString();
 
         //start at thousands
-        int index = 0;
+        int index = instance.cashFormat.Length - 1;
         double value = 0;
         for (int i = 0; i < instance.cashFormat.Length; i++)
         {
@@ -60,7 +60,7 @@ public class Utilities : MonoBehaviour
 
             if (value < 1000)
             {
-                value = Math.Round(value, value < 100 ? (cash < 10 ? 2 : 1) : 0); ;
+                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0); ;
                 index = i;
                 break;
             }

@@ -39,6 +39,7 @@ public partial class TableController : MonoBehaviour
 
                 txtTotalPower.text = Utilities.ConvertCash(originalPower[0]) + "/s";
                 txtPowerPlus.text = "+" + Utilities.ConvertCash(plusUpgradePower[0]) + "/s";
+                ShowSliderUpgrade(0);
 
                 dialogProduction.SetActive(true);
                 chkTableUpgrades = indexTable;
