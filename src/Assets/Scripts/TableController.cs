@@ -1,363 +1,430 @@
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using DG.Tweening;
 
 public partial class TableController : MonoBehaviour {
 
-    public void ButtonChoiceProduct (int numbtn) {
-        switch (chkTableUpgrades)
+    public static TableController _table;
+    public int numberTable;
+    public List<GameObject> totalTable;
+    public List<GameObject> ladder;
+    [HideInInspector]
+    public List<double> tableProduct;
+    [HideInInspector]
+    public List<double> tableProduct2;
+    [HideInInspector]
+    public List<double> tableGold;
+    [HideInInspector]
+    public List<double> tableConvert;
+
+    public List<Text> txtTableProduct;
+    public List<Text> txtTableProduct2;
+    public List<Text> txtTableGoldRight;
+    public List<Text> txtTableGoldLeft;
+    public double totalGold;
+    public Text txtTotalGold;
+
+    public GameObject dialogProduction;
+    public GameObject dialogSetting;
+    public GameObject dialogChangeProduct;
+    public GameObject dialogUpgradesProduct;
+    public GameObject dialogShop;
+
+    public Slider slTotalUpgrades;
+    public Slider slCrrUpgrades;
+
+    public GameObject glowButton;
+    public Button btnActiveGuest;
+    public Button btnChangeProduct;
+    public GameObject tutoImg8;
+    public GameObject tutoImg9;
+
+    public Button btnUpgrades;
+    public Text getExtraLevel;
+
+    public bool checkCurrencyUnlock;
+    public bool chkPopup;
+
+    public List<int> levelTable; // level upgrades
+
+    public Text txtGoldUpgrade;
+    public Text txtLevelWorkStation;
+    public List<Text> txtShowLevel;
+    public Text txtMaxLevelUpgrade;
+    public Button btnUpgrade;
+
+    [HideInInspector]
+    public List<double> originalCostUpgrades;
+    [HideInInspector]
+    public List<double> crrGoldUpgrades;
+    [HideInInspector]
+    public int chkTableUpgrades;
+    [HideInInspector]
+    public int indexUpgrades;
+
+    [HideInInspector]
+    public List<double> originalNeeds;
+    [HideInInspector]
+    public List<double> plusUpgrateNeeds;
+    public Text txtTotalNeeds;
+    public Text txtNeedsPlus;
+
+    [HideInInspector]
+    public List<double> originalProduces;
+    [HideInInspector]
+    public List<double> plusUpgradeProduces;
+    public Text txtTotalProduces;
+    public Text txtProducesPlus;
+
+    [HideInInspector]
+    public List<double> originalPower;
+    [HideInInspector]
+    public List<double> plusUpgradePower;
+    public Text txtTotalPower;
+    public Text txtPowerPlus;
+
+    [HideInInspector]
+    public List<int> numberConvertProduct;
+    [HideInInspector]
+    public List<double> sellForProduct;
+    [HideInInspector]
+    public List<int> setProduct;
+    public List<GameObject> btnChoice;
+    public List<GameObject> showProductInput;
+
+    public List<double> goldWarning;
+    public List<GameObject> arrowWarning;
+    public List<GameObject> arrowWarningX1;
+    public List<GameObject> arrowWarningX10;
+    public List<GameObject> arrowWarningX50;
+
+    [HideInInspector]
+    public List<double> arrGoldX1;
+    [HideInInspector]
+    public List<double> arrGoldX10;
+    [HideInInspector]
+    public List<double> arrGoldX50;
+
+    [HideInInspector]
+    public float upLevel10;
+    [HideInInspector]
+    public float upLevel25;
+    [HideInInspector]
+    public float upLevel50;
+    [HideInInspector]
+    public float upLevel100;
+    [HideInInspector]
+    public float upLevel150;
+    [HideInInspector]
+    public float upLevel200;
+    [HideInInspector]
+    public float upLevel250;
+    [HideInInspector]
+    public float upLevel300;
+    [HideInInspector]
+    public float upLevel350;
+    [HideInInspector]
+    public float upLevel400;
+    [HideInInspector]
+    public float upLevel450;
+    [HideInInspector]
+    public float upLevel500;
+    [HideInInspector]
+    public float upLevel550;
+    [HideInInspector]
+    public float upLevel600;
+    [HideInInspector]
+    public float upLevel650;
+    [HideInInspector]
+    public float upLevel700;
+    [HideInInspector]
+    public float upLevel750;
+    [HideInInspector]
+    public float upLevel800;
+
+    private static TableController _tableCtrl;
+
+    public List<GameObject> unLockProduct;
+    public List<GameObject> upGradeProduct;
+    public GameObject allProduct;
+    public GameObject imgTypeProduct;
+    public GameObject allNeeds;
+    public double chkGold;
+    public double showGold;
+    [SerializeField]
+    private GameObject imgX1;
+    [SerializeField]
+    private GameObject imgX10;
+    [SerializeField]
+    private GameObject imgX50;
+    [SerializeField]
+    private GameObject imgXmax;
+    private int countLevel;
+    public GameObject effUnlock;
+    public GameObject tutuImg5;
+
+    Data myData = new Data();
+
+    public static TableController table
+    {
+        get
         {
-            case 0 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 1 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 2 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 3 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 4 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 5 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 6 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 7 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 8 :
-                CheckTypeProductInTable(numbtn);
-                break;
+            if (_tableCtrl == null)
+            {
+                _tableCtrl = FindObjectOfType<TableController>();
+            }
 
-            case 9 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 10 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 11 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 12 :
-                CheckTypeProductInTable(numbtn);
-                break;
-
-            case 13 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 14 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 15 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 16 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 17 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 18 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 19 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 20 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 21 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 22 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 23 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
-            case 24 :
-                CheckTypeProductInTable(numbtn);
-                break;
-            
+            return _tableCtrl;
         }
     }
 
-    public void SaveTypeProductActive (int chkTable, int numProduct) {
-        if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson)) {
+    private void Awake()
+    {
+        AllIndexOriginal();
+    }
+    // Use this for initialization
+    void Start()
+    {
+        _table = this;
+
+        if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
+        {
             SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
             myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);
+            totalGold = myData.totolGold;
+            totalProductActive = myData.totalProductActive;
+            numberTable = myData.numberTable;
+            sellForProduct = myData.sellForProduct;
+            arrGoldX1 = myData.goldWarning;
+            arrGoldX10 = myData.goldWarningX10;
+            arrGoldX50 = myData.goldWarningX50;
+
+            Tutorial1.tutorial.tuto = myData.tuTorial;
+            for (int i = 0; i < myData.tableActive.Count; i++)
+            {
+                totalTable[i].transform.GetChild(0).gameObject.SetActive(false);
+                totalTable[i].transform.GetChild(1).gameObject.SetActive(true);
+
+                totalTable[i + 1].SetActive(true);
+                BackGroundController._bg.unlockPlaform[i].gameObject.SetActive(false);
+                if (i > 0)
+                {
+                    ladder[i - 1].gameObject.SetActive(true);
+                    GameController.gameCtrl.tablesUnlock.Add(GameController.gameCtrl.tables[i]);
+                }
+            }           
         }
-        myData.typeProduct[chkTable] = numProduct;
-        SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
-        PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
+        StartCoroutine(DellayTypeTable());
+        
+        if (Tutorial1.tutorial.tuto <= 5)
+        {
+            indexUpgrades = 3;
+            CheckAllUpgrades(40);
+            indexUpgrades = 2;
+            CheckAllUpgrades(40);
+            indexUpgrades = 1;
+            CheckAllUpgrades(40);
+        }
     }
 
-    public void SaveSetProduct (int chkTable, int numProduct) {
-        if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson)) {
-            SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
-            myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);
-        }
-        myData.setProduct[chkTable] = numProduct;
-        SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
-        PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
-    }
-
-    public void CheckTypeProductInTable (int numbtn) {
-        SaveTypeProductActive(chkTableUpgrades, numbtn);
-        SaveSetProduct(chkTableUpgrades, numbtn);
-        if (numbtn == 0 || numbtn == 1 || numbtn == 4 || numbtn == 5 || numbtn == 8 || numbtn == 9 || numbtn == 12 || numbtn == 13 || numbtn == 16 || numbtn == 17  || numbtn == 20 || numbtn == 21) {
-            setProduct[chkTableUpgrades] = numbtn;
-        }
-        if (numbtn == 2 || numbtn == 6 || numbtn == 10 || numbtn == 14 || numbtn == 18 || numbtn == 22) {
-            setProduct[chkTableUpgrades] = numbtn;
-
-            for (int i = 0 ; i < showProductInput[chkTableUpgrades].transform.childCount ; i++) {
-                showProductInput[chkTableUpgrades].transform.GetChild(i).gameObject.SetActive(false);
-            }
-            showProductInput[chkTableUpgrades].transform.GetChild(numbtn).gameObject.SetActive(true);
-        }
-        if (numbtn == 3 || numbtn == 7 || numbtn == 11 || numbtn == 15 || numbtn == 19 || numbtn == 23) {
-            setProduct[chkTableUpgrades] = numbtn;
-
-            for (int i = 0 ; i < showProductInput[chkTableUpgrades].transform.childCount ; i++) {
-                showProductInput[chkTableUpgrades].transform.GetChild(i).gameObject.SetActive(false);
-            }
-            showProductInput[chkTableUpgrades].transform.GetChild(numbtn).gameObject.SetActive(true);
-            txtTableProduct2[chkTableUpgrades].gameObject.SetActive(true);
-        }
-        for (int i = 0 ; i < upGradeProduct.Count ; i++) {
-            upGradeProduct[i].transform.GetChild(0).gameObject.SetActive(false);
-        }
-        for (int i = 0; i < btnChoice.Count ; i++) {
-            btnChoice[i].transform.GetChild(0).gameObject.SetActive(false);
-            btnChoice[i].transform.GetChild(1).gameObject.SetActive(true);
-        }
-        btnChoice[numbtn].transform.GetChild(1).gameObject.SetActive(false);
-        btnChoice[numbtn].transform.GetChild(0).gameObject.SetActive(true);
-        upGradeProduct[numbtn].transform.GetChild(0).gameObject.SetActive(true);
-        if (numbtn != 3 && numbtn != 2 && numbtn != 6 && numbtn != 7 && numbtn != 10 && numbtn != 11 && numbtn != 14 && numbtn != 15 && numbtn != 18 && numbtn != 19 && numbtn != 22 && numbtn != 23) {
-            for (int i = 0 ; i < showProductInput[chkTableUpgrades].transform.childCount ; i++) {
-                showProductInput[chkTableUpgrades].transform.GetChild(i).gameObject.SetActive(false);
-            }
-            showProductInput[chkTableUpgrades].transform.GetChild(0).gameObject.SetActive(true);
-        }
-        txtTableProduct[chkTableUpgrades].gameObject.SetActive(true);
-        ShowImgChoiceProduct();
-        GameController.gameCtrl.tables[chkTableUpgrades].GetComponent<PointTable>().typeProduct = numbtn;
+    IEnumerator DellayTypeTable()
+    {
+        yield return new WaitForSeconds(0.3f);
         GameController.gameCtrl.TypesTable();
-        Table1.table1.CheckSetOutProduct();
-        if (Table2.table2 != null) {
-            Table2.table2.CheckSetOutProduct();
-        }
-        if (Table3.table3 != null) {
-            Table3.table3.CheckSetOutProduct();
-        }
-        if (Table4.table4 != null) {
-            Table4.table4.CheckSetOutProduct();
-        }
-        if (Table5.table5 != null) {
-            Table5.table5.CheckSetOutProduct();
-        }
-        if (Table6.table6 != null) {
-            Table6.table6.CheckSetOutProduct();
-        }
-        if (Table7.table7 != null) {
-            Table7.table7.CheckSetOutProduct();
-        }
-        if (Table8.table8 != null) {
-            Table8.table8.CheckSetOutProduct();
-        }
-        if (Table9.table9 != null) {
-            Table9.table9.CheckSetOutProduct();
-        }
-        if (Table10.table10 != null) {
-            Table10.table10.CheckSetOutProduct();
-        }
-        if (Table11.table11 != null) {
-            Table11.table11.CheckSetOutProduct();
-        }
-        if (Table12.table12 != null) {
-            Table12.table12.CheckSetOutProduct();
-        }
-        if (Table13.table13 != null) {
-            Table13.table13.CheckSetOutProduct();
-        }
-        if (Table14.table14 != null) {
-            Table14.table14.CheckSetOutProduct();
-        }
-        if (Table15.table15 != null) {
-            Table15.table15.CheckSetOutProduct();
-        }
-        if (Table16.table16 != null) {
-            Table16.table16.CheckSetOutProduct();
-        }
-        if (Table17.table17 != null) {
-            Table17.table17.CheckSetOutProduct();
-        }
-        if (Table18.table18 != null) {
-            Table18.table18.CheckSetOutProduct();
-        }
-        if (Table19.table19 != null) {
-            Table19.table19.CheckSetOutProduct();
-        }
-        if (Table20.table20 != null) {
-            Table20.table20.CheckSetOutProduct();
-        }
-        if (Table21.table21 != null) {
-            Table21.table21.CheckSetOutProduct();
-        }
-        if (Table22.table22 != null) {
-            Table22.table22.CheckSetOutProduct();
-        }
-        if (Table23.table23 != null) {
-            Table23.table23.CheckSetOutProduct();
-        }
-        if (Table24.table24 != null) {
-            Table24.table24.CheckSetOutProduct();
-        }
-        if (Table25.table25 != null) {
-            Table25.table25.CheckSetOutProduct();
-        }
-
-        GameController.gameCtrl.IdleCash();
     }
+    void Update()
+    {
+        ShowTxtProduct();
+        ShowTxtGold();
+        OpenOriginalTable();
 
-    public void ShowImgChoiceProduct () {
-        switch (chkTableUpgrades)
+        if(Tutorial1.tutorial.tuto > 5 && tutuImg5.activeSelf)
         {
-            case 0 :
-            case 1 :
-            case 2 :
-            case 3 :
-            case 4 :
-            case 5 :
-            case 6 :
-            case 7 :
-            case 8 :
-            case 9 :
-            case 10 :
-            case 11 :
-            case 12 :
-            case 13 :
-            case 14 :
-            case 15 :
-            case 16 :
-            case 17 :
-            case 18 :
-            case 19 :
-            case 20 :
-            case 21 :
-            case 22 :
-            case 23 :
-            case 24 :
-                if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson)) {
-                    SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
-                    myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);
-                    setProduct[chkTableUpgrades] = myData.setProduct[chkTableUpgrades];
-                }
-                for (int i = 0 ; i < upGradeProduct.Count ; i++) {
-                    upGradeProduct[i].transform.GetChild(0).gameObject.SetActive(false);
-                }
-                upGradeProduct[setProduct[chkTableUpgrades]].transform.GetChild(0).gameObject.SetActive(true);
-                for (int i = 0; i < btnChoice.Count ; i++) {
-                    btnChoice[i].transform.GetChild(0).gameObject.SetActive(false);
-                    btnChoice[i].transform.GetChild(1).gameObject.SetActive(true);
-                }
-                btnChoice[setProduct[chkTableUpgrades]].transform.GetChild(1).gameObject.SetActive(false);
-                btnChoice[setProduct[chkTableUpgrades]].transform.GetChild(0).gameObject.SetActive(true);
-                for (int i = 0 ; i < allProduct.transform.childCount ; i++) {
-                    allProduct.transform.GetChild(i).gameObject.SetActive(false);
-                }
-                allProduct.transform.GetChild(setProduct[chkTableUpgrades]).gameObject.SetActive(true);
-                for (int i = 0 ; i < imgTypeProduct.transform.childCount ; i++) {
-                    imgTypeProduct.transform.GetChild(i).gameObject.SetActive(false);
-                }
-                imgTypeProduct.transform.GetChild(setProduct[chkTableUpgrades]).gameObject.SetActive(true);
-
-                for (int i = 0 ; i < allNeeds.transform.childCount ; i++) {
-                    allNeeds.transform.GetChild(i).gameObject.SetActive(false);
-                }
-                if (setProduct[chkTableUpgrades] == 0 || setProduct[chkTableUpgrades] == 1 || setProduct[chkTableUpgrades] == 4 || setProduct[chkTableUpgrades] == 5 || setProduct[chkTableUpgrades] == 8 || setProduct[chkTableUpgrades] == 9 || setProduct[chkTableUpgrades] == 12 || setProduct[chkTableUpgrades] == 13 || setProduct[chkTableUpgrades] == 16 || setProduct[chkTableUpgrades] == 17 || setProduct[chkTableUpgrades] == 20 || setProduct[chkTableUpgrades] == 21) {
-                    allNeeds.transform.GetChild(0).gameObject.SetActive(true);
-                }
-                else {
-                    allNeeds.transform.GetChild(setProduct[chkTableUpgrades]).gameObject.SetActive(true);
-                }
-                break;
+            tutuImg5.SetActive(false);
         }
-    }
-
-    public void SaveTableActive () {
-        if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson)) {
-            SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
-            myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);
-        }
-        myData.tableActive.Add(true);
-        myData.typeProduct.Add(0);
-        myData.setProduct.Add(0);
-        myData.tableProduct.Add(0);
-        myData.tableProduct2.Add(0);
-        myData.tableGold.Add(0);
-        myData.isCheckOutProduct.Add(false);
-        myData.isCheckTg.Add(false);
-        SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
-        PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
-    }
-    
-    public void SaveLevelTable () {
-        if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson)) {
-            SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
-            myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);
-        }
-        myData.levelTable[chkTableUpgrades] = levelTable[chkTableUpgrades];
-        SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
-        PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
-    }
-
-    public void Tutorial8 () {
-        if (Tutorial1.tutorial.tuto == 8) {
-            if (totalGold >= 6000 && !tutoImg8.activeSelf) {
-                tutoImg8.SetActive(true);
+        if (chkPopup)
+        {
+            if (indexUpgrades == 1)
+            {
+                UpgradeX1();
+            }
+            else if (indexUpgrades == 2)
+            {
+                UpgradeX10();
+            }
+            else if (indexUpgrades == 3)
+            {
+                UpgradeX50();
+            }
+            else if (indexUpgrades == 4)
+            {
+                UpgradeMax();
             }
         }
+        CheckWarning();
+        if(btnActiveGuest.gameObject.activeSelf && GameController.gameCtrl.tablesUnlock.Count < 2)
+        {
+            btnActiveGuest.gameObject.SetActive(false);
+        }
+        Tutorial8();
+    }   
 
-        if (Tutorial1.tutorial.tuto == 8 && tutoImg8.activeSelf) {
-            if (!Table1.table1.bubbleProduct.activeSelf) {
-                Table1.table1.bubbleProduct.SetActive(true);
-                for (int i = 0; i < Table1.table1.bubbleProduct.transform.childCount; i++) {
-                    Table1.table1.bubbleProduct.transform.GetChild(i).gameObject.SetActive(false);
-
-                    Table1.table1.bubbleProduct.transform.GetChild(0).gameObject.SetActive(true);
-                    Table1.table1.bubbleProduct.transform.GetChild(24).gameObject.SetActive(true);
-                }
+    public void CheckWarning()
+    {
+        for(int i = 0; i < GameController.gameCtrl.tablesUnlock.Count; i++)
+        {
+            if(totalGold >= arrGoldX1[i] && !arrowWarningX1[i].activeSelf && Table1.table1.btnUpgradesTuto.activeSelf && levelTable[i] < 800)
+            {
+                arrowWarning[i].SetActive(true);
+                arrowWarningX1[i].SetActive(true);
+            }
+            if(totalGold < arrGoldX1[i] && arrowWarningX1[i].activeSelf)
+            {
+                arrowWarning[i].SetActive(false);
+                arrowWarningX1[i].SetActive(false);
+            }
+            if(!arrowWarningX10[i].activeSelf && totalGold >= arrGoldX10[i] && Table1.table1.btnUpgradesTuto.activeSelf && levelTable[i] < 800)
+            {
+                arrowWarning[i].SetActive(true);
+                arrowWarningX10[i].SetActive(true);
+            }
+            if(totalGold < arrGoldX10[i] && arrowWarningX10[i].activeSelf)
+            {
+                arrowWarningX10[i].SetActive(false);
+            }
+            if (!arrowWarningX50[i].activeSelf && totalGold >= arrGoldX50[i] && Table1.table1.btnUpgradesTuto.activeSelf && levelTable[i] < 800)
+            {
+                arrowWarning[i].SetActive(true);
+                arrowWarningX50[i].SetActive(true);
+            }
+            if(totalGold < arrGoldX50[i] && arrowWarningX50[i].activeSelf)
+            {
+                arrowWarningX50[i].SetActive(false);
+            }
+            else if (levelTable[i] == 800 && arrowWarning[i].activeSelf)
+            {
+                arrowWarning[i].SetActive(false);
             }
         }
+        
     }
+
+    public void GetExtraText()
+    {
+        if (levelTable[chkTableUpgrades] > 0 && levelTable[chkTableUpgrades] < 10)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 10";
+        }
+        else if (levelTable[chkTableUpgrades] >= 10 && levelTable[chkTableUpgrades] < 25)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 25";
+        }
+        else if (levelTable[chkTableUpgrades] >= 25 && levelTable[chkTableUpgrades] < 50)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 50";
+        }
+        else if (levelTable[chkTableUpgrades] >= 50 && levelTable[chkTableUpgrades] < 100)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 100";
+        }
+        else if (levelTable[chkTableUpgrades] >= 100 && levelTable[chkTableUpgrades] < 150)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 150";
+        }
+        else if (levelTable[chkTableUpgrades] >= 150 && levelTable[chkTableUpgrades] < 200)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 200";
+        }
+        else if (levelTable[chkTableUpgrades] >= 200 && levelTable[chkTableUpgrades] < 250)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 250";
+        }
+        else if (levelTable[chkTableUpgrades] >= 250 && levelTable[chkTableUpgrades] < 300)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 300";
+        }
+        else if (levelTable[chkTableUpgrades] >= 300 && levelTable[chkTableUpgrades] < 350)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 350";
+        }
+        else if (levelTable[chkTableUpgrades] >= 350 && levelTable[chkTableUpgrades] < 400)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 400";
+        }
+        else if (levelTable[chkTableUpgrades] >= 400 && levelTable[chkTableUpgrades] < 450)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 450";
+        }
+        else if (levelTable[chkTableUpgrades] >= 450 && levelTable[chkTableUpgrades] < 500)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 500";
+        }
+        else if (levelTable[chkTableUpgrades] >= 500 && levelTable[chkTableUpgrades] < 550)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 550";
+        }
+        else if (levelTable[chkTableUpgrades] >= 550 && levelTable[chkTableUpgrades] < 600)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 600";
+        }
+        else if (levelTable[chkTableUpgrades] >= 600 && levelTable[chkTableUpgrades] < 650)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 650";
+        }
+        else if (levelTable[chkTableUpgrades] >= 650 && levelTable[chkTableUpgrades] < 700)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 700";
+        }
+        else if (levelTable[chkTableUpgrades] >= 700 && levelTable[chkTableUpgrades] < 750)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 750";
+        }
+        else if (levelTable[chkTableUpgrades] >= 750 && levelTable[chkTableUpgrades] < 800)
+        {
+            getExtraLevel.text = "Huge Production Increase at Level 800";
+        }
+        else if (levelTable[chkTableUpgrades] == 800)
+        {
+            getExtraLevel.text = "Max";
+        }
+    }
+
+    public void AllIndexOriginal()
+    {
+        numberConvertProduct = new List<int>() { 2, 2, 1, 1, 2, 2, 3, 1, 2, 2, 3, 1, 2, 1, 1, 1, 2, 3, 1, 1, 7, 9, 5, 1 };
+        if (!PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
+        {
+            numberTable = 1;
+            indexUpgrades = 1;
+
+            originalNeeds[0] = 300;
+            originalProduces[0] = 600;
+            originalPower[0] = originalNeeds[0] / 60; 
+
+            plusUpgrateNeeds[0] = originalNeeds[0] * 1.07f - originalNeeds[0];
+            plusUpgradeProduces[0] = originalProduces[0] * 1.07f - originalProduces[0];
+            plusUpgradePower[0] = ((originalNeeds[0] * 1.07f) / 60) - originalPower[0];
+            tableConvert[0] = originalNeeds[0] / 20;
+
+            myData.originalNeeds.Add(originalNeeds[0]);
+            myData.originalProduct.Add(originalProduces[0]);
+
+            crrGoldUpgrades[0] = 40;
+            myData.sellForProduct = new List<double>() { 1f, 4f, 25f, 90f, 18f, 35f, 100f, 11 * Mathf.Pow(10, 2), 420f, 760f, 25 * Mathf.Pow(10, 2), 30 * Mathf.Pow(10, 3),
+                                                        90 * Mathf.Pow(10, 2), 60 * Mathf.Pow(10, 3), 376 * Mathf.Pow(10, 3), 241 * Mathf.Pow(10, 4), 767 * Mathf.Pow(10, 3),
+                                                        132 * Mathf.Pow(10, 4), 421 * Mathf.Pow(10, 5), 564 * Mathf.Pow(10, 5), 240 * Mathf.Pow(10, 5), 144 * Mathf.Pow(10, 5),
+                                                        206 * Mathf.Pow(10, 6), 332 * Mathf.Pow(10, 7)};
+            sellForProduct = myData.sellForProduct;
+            SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
+            PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
+        }
+        originalCostUpgrades = new List<double>(){ 40, 400, 400 * System.Math.Pow(35, 1), 400 * System.Math.Pow(35, 2), 400 * System.Math.Pow(35, 3),
+                                                  400 * System.Math.Pow(35, 4),400 * System.Math.Pow(35, 5),400 * System.Math.Pow(35, 6),400 * System.Math.Pow(35, 7), 400 * System.Math.Pow(35, 8),400 * System.Math.Pow(35, 9), 
+                                                  400 * System.Math.Pow(35, 10), 400 * System.Math.Pow(35, 11), 400 * System.Math.Pow(35, 12), 400 * System.Math.Pow(35, 13), 400 * System.Math.Pow(35, 14), 
+                                                  400 * System.Math.Pow(35, 15), 400 * System.Math.Pow(35, 16), 400 * System.Math.Pow(35, 17), 400 * System.Math.Pow(35, 18), 400 * System.Math.Pow(35, 19), 
+                                                  400 * System.Math.Pow(35, 20), 400 * System.Math.Pow(35, 21), 400 * System.Math.Pow(35, 22), 400 * System.Math.Pow(35, 23)};
+    }
+
 }
