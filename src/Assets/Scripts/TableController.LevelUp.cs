@@ -1,4 +1,6 @@
-public partial class TableController: UnityEngine.MonoBehaviour
+using UnityEngine;
+
+public partial class TableController: MonoBehaviour
 {
   public void CheckAllUpgrades(double originalCost)
   {
@@ -312,15 +314,15 @@ public partial class TableController: UnityEngine.MonoBehaviour
     TableConvert();
     SaveLevelTable();
     ShowSliderUpgrade(chkTableUpgrades);
-    if (UnityEngine.PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
+    if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
     {
-      SaveData.dataSave.jsonData = UnityEngine.PlayerPrefs.GetString(SaveData.dataSave.keyJson);
-      myData = UnityEngine.JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);      
+      SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
+      myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);      
     }
     myData.originalNeeds[chkTableUpgrades] = originalNeeds[chkTableUpgrades];
     myData.originalProduct[chkTableUpgrades] = originalProduces[chkTableUpgrades];
-    SaveData.dataSave.jsonData = UnityEngine.JsonUtility.ToJson(myData);
-    UnityEngine.PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
+    SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
+    PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
   }
 
   public void OpenOriginalTable()
@@ -743,15 +745,15 @@ public partial class TableController: UnityEngine.MonoBehaviour
 
   public void SavegoldWarning()
   {
-    if (UnityEngine.PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
+    if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
     {
-      SaveData.dataSave.jsonData = UnityEngine.PlayerPrefs.GetString(SaveData.dataSave.keyJson);
-      myData = UnityEngine.JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);      
+      SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
+      myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);      
     }
     myData.goldWarning[chkTableUpgrades] = arrGoldX1[chkTableUpgrades];
     myData.goldWarningX10[chkTableUpgrades] = arrGoldX10[chkTableUpgrades];
     myData.goldWarningX50[chkTableUpgrades] = arrGoldX50[chkTableUpgrades];
-    SaveData.dataSave.jsonData = UnityEngine.JsonUtility.ToJson(myData);
-    UnityEngine.PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
+    SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
+    PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
   }
 }
