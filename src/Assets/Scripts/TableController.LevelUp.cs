@@ -11,8 +11,7 @@ public partial class TableController: MonoBehaviour
         {
           showGold = 0;
           chkGold = originalCost * System.Math.Pow(1.17f, (levelTable[chkTableUpgrades] - 1));
-          double temp = chkGold * (double)1.17f;
-          showGold = showGold + temp;
+          showGold = showGold + chkGold * 1.17f;
           txtMaxLevelUpgrade.text = "Level Up"; 
           txtGoldUpgrade.text = " " + Utilities.ConvertCash(originalCost * System.Math.Pow(1.17f, (levelTable[chkTableUpgrades] - 1)));
         }
@@ -35,8 +34,7 @@ public partial class TableController: MonoBehaviour
           chkGold = originalCost * System.Math.Pow(1.17f, (levelTable[chkTableUpgrades] - 1));
           for (int index = 0; index < 10; index++)
           {
-            double temp = chkGold * System.Math.Pow(1.17f, index);
-            showGold = showGold + temp;
+            showGold = showGold + chkGold * System.Math.Pow(1.17f, index);
           }
           txtMaxLevelUpgrade.text = "Level Up";
           txtGoldUpgrade.text = " " + Utilities.ConvertCash(showGold);
@@ -60,8 +58,7 @@ public partial class TableController: MonoBehaviour
           chkGold = originalCost * System.Math.Pow(1.17f, (levelTable[chkTableUpgrades] - 1));
           for (int index = 0; index < 50; index++)
           {
-            double temp = chkGold * System.Math.Pow(1.17f, index);
-            showGold = showGold + temp;
+            showGold = showGold + chkGold * System.Math.Pow(1.17f, index);
           }
           txtMaxLevelUpgrade.text = "Level Up";
           txtGoldUpgrade.text = " " + Utilities.ConvertCash(showGold);
