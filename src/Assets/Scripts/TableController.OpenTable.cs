@@ -442,7 +442,7 @@ public partial class TableController : MonoBehaviour
         SaveData.dataSave.jsonData = JsonUtility.ToJson(myData);
         PlayerPrefs.SetString(SaveData.dataSave.keyJson, SaveData.dataSave.jsonData);
 
-        int newValue = (int)TrackingForm.instance.TableUnlockCount + 1;
+        int newValue = TrackingForm.instance.TableUnlockCount + 1;
         TrackingForm.instance.TableUnlockCount = newValue;
         TrackingForm.instance.TableUnlock(newValue);
     }
