@@ -125,7 +125,7 @@ public partial class TableController : MonoBehaviour
 
 	public void TableConvert()
 	{
-		switch ((chkTableUpgrades)) {
+		switch (chkTableUpgrades) {
 		case 0:
 			tableConvert [0] = originalNeeds [0] / 20;
 			break;
