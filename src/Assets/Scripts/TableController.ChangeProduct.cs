@@ -30,9 +30,9 @@ public partial class TableController : MonoBehaviour
                     }
                     unLockProduct[num].SetActive(false);
 
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
 
                 }
@@ -51,9 +51,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
 
                 }
@@ -71,9 +71,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -92,9 +92,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -113,9 +113,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -134,9 +134,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -155,9 +155,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -176,9 +176,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -197,9 +197,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -218,9 +218,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -239,9 +239,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -260,9 +260,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -281,9 +281,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -302,9 +302,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -323,9 +323,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -344,9 +344,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -365,9 +365,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -386,9 +386,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -407,9 +407,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -428,9 +428,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -449,9 +449,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -470,9 +470,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -491,9 +491,9 @@ public partial class TableController : MonoBehaviour
                     }
 
                     unLockProduct[num].SetActive(false);
-                    this.upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    this.upGradeProduct[num].SetActive(true);
-                    this.ButtonChoiceProduct(num);
+                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[num].SetActive(true);
+                    ButtonChoiceProduct(num);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 

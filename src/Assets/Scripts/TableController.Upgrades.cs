@@ -216,7 +216,7 @@ public partial class TableController : MonoBehaviour
 		if (dialogProduction.activeSelf && (levelTable [chkTableUpgrades] < 800)) {
 			switch (chkTableUpgrades) {
 			case 0:
-				this.CheckAllUpgrades (40);
+				CheckAllUpgrades (40);
 				break;
 			case 1:
 				CheckAllUpgrades (400);
@@ -308,7 +308,7 @@ public partial class TableController : MonoBehaviour
 		if (dialogProduction.activeSelf && (levelTable [chkTableUpgrades] < 800)) {
 			switch (chkTableUpgrades) {
 			case 0:
-				this.CheckAllUpgrades (40);
+				CheckAllUpgrades (40);
 				break;
 			case 1:
 				CheckAllUpgrades (400);
@@ -405,7 +405,7 @@ public partial class TableController : MonoBehaviour
 		if (dialogProduction.activeSelf && (levelTable [chkTableUpgrades] < 800)) {
 			switch (chkTableUpgrades) {
 			case 0:
-				this.CheckAllUpgrades (40);
+				CheckAllUpgrades (40);
 				break;
 			case 1:
 				CheckAllUpgrades (400);
@@ -502,7 +502,7 @@ public partial class TableController : MonoBehaviour
 		if (dialogProduction.activeSelf && (levelTable [chkTableUpgrades] < 800)) {
 			switch (chkTableUpgrades) {
 			case 0:
-				this.CheckAllUpgrades (40);
+				CheckAllUpgrades (40);
 				break;
 			case 1:
 				CheckAllUpgrades (400);
