@@ -79,24 +79,24 @@ public partial class TableController: MonoBehaviour
         if (crrGoldUpgrades[chkTableUpgrades] >= originalCostUpgrades[chkTableUpgrades])
         {
           countLevel = 0;
-          double temp = 0;
-          bool check = true;
+          double levelCost = 0;
+          bool stillAffordable = true;
           showGold = 0;
           chkGold = originalCost * System.Math.Pow(1.17f, (levelTable[chkTableUpgrades] - 1));
           for (int index = 0; index < 799; index++)
           {
             if ((levelTable[chkTableUpgrades] + countLevel) < 800)
             {
-              if (showGold <= totalGold && check == true)
+              if (showGold <= totalGold && stillAffordable == true)
               {
-                temp = chkGold * System.Math.Pow(1.17f, index);
-                showGold = showGold + temp;
+                levelCost = chkGold * System.Math.Pow(1.17f, index);
+                showGold = showGold + levelCost;
                 countLevel++;
               }
-              if (showGold > totalGold && check == true)
+              if (showGold > totalGold && stillAffordable == true)
               {
-                check = false;
-                showGold = showGold - temp;
+                stillAffordable = false;
+                showGold = showGold - levelCost;
                 countLevel = countLevel - 1;
               }
             }
