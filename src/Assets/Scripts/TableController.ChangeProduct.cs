@@ -5,9 +5,9 @@ using UnityEngine.UI;
 
 public partial class TableController : MonoBehaviour
 {
-    public void ChangeProduct(int num)
+    public void ChangeProduct(int indexProduct)
     {
-        switch (num)
+        switch (indexProduct)
         {
             case 1:
 
@@ -24,15 +24,15 @@ public partial class TableController : MonoBehaviour
                         Tutorial1.tutorial.SaveAllTutorial();
                     }
                     totalProductActive++;
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 6000;
                     }
-                    unLockProduct[num].SetActive(false);
+                    unLockProduct[indexProduct].SetActive(false);
 
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
 
                 }
@@ -45,15 +45,15 @@ public partial class TableController : MonoBehaviour
                     )
                 {
                     totalProductActive++;
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 50000;
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
 
                 }
@@ -65,15 +65,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 122 * (Math.Pow(10, 4));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -86,15 +86,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 692 * (Math.Pow(10, 3));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -107,15 +107,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 3 * (Math.Pow(10, 9));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -128,15 +128,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 160 * (Math.Pow(10, 9));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -149,15 +149,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 10 * (Math.Pow(10, 12));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -170,15 +170,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 18 * (Math.Pow(10, 12));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -191,15 +191,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 700 * (Math.Pow(10, 12));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -212,15 +212,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 10 * (Math.Pow(10, 15));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -233,15 +233,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 300 * (Math.Pow(10, 15));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -254,15 +254,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 18 * (Math.Pow(10, 18));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -275,15 +275,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 90 * (Math.Pow(10, 21));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -296,15 +296,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 1 * (Math.Pow(10, 24));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -317,15 +317,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 100 * (Math.Pow(10, 24));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -338,15 +338,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 160 * (Math.Pow(10, 24));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -359,15 +359,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 20 * (Math.Pow(10, 30));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -380,15 +380,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 42 * (Math.Pow(10, 32));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -401,15 +401,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 620 * (Math.Pow(10, 33));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -422,15 +422,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 605 * (Math.Pow(10, 35));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -443,15 +443,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 22 * (Math.Pow(10, 39));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -464,15 +464,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 122 * (Math.Pow(10, 40));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
@@ -485,15 +485,15 @@ public partial class TableController : MonoBehaviour
                 {
                     totalProductActive++;
 
-                    if (!upGradeProduct[num].gameObject.activeSelf)
+                    if (!upGradeProduct[indexProduct].gameObject.activeSelf)
                     {
                         totalGold -= 120 * (Math.Pow(10, 42));
                     }
 
-                    unLockProduct[num].SetActive(false);
-                    upGradeProduct[num].transform.GetChild(0).gameObject.SetActive(true);
-                    upGradeProduct[num].SetActive(true);
-                    ButtonChoiceProduct(num);
+                    unLockProduct[indexProduct].SetActive(false);
+                    upGradeProduct[indexProduct].transform.GetChild(0).gameObject.SetActive(true);
+                    upGradeProduct[indexProduct].SetActive(true);
+                    ButtonChoiceProduct(indexProduct);
                     ChoiceProductionInfor._choice.UnlockChosceProduct();
                     ChoiceProductionInfor._choice.UnlockAreaProduct();
 
