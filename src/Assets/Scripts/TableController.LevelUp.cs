@@ -228,7 +228,7 @@ public partial class TableController: MonoBehaviour
   {
     if (totalGold >= chkGold && indexUpgrades == 1 && levelTable[chkTableUpgrades] < 800)
     {
-      totalGold = totalGold - (chkGold);
+      totalGold = totalGold - chkGold;
       crrGoldUpgrades[chkTableUpgrades] = chkGold;
       levelTable[chkTableUpgrades] = levelTable[chkTableUpgrades] + 1;
       IndexCount(chkTableUpgrades);
@@ -240,7 +240,7 @@ public partial class TableController: MonoBehaviour
     
     if (totalGold >= showGold && indexUpgrades == 2 && levelTable[chkTableUpgrades] < 791)
     {
-      totalGold = totalGold - (showGold);
+      totalGold = totalGold - showGold;
       crrGoldUpgrades[chkTableUpgrades] = showGold;
       levelTable[chkTableUpgrades] = levelTable[chkTableUpgrades] + 10;
       IndexCount(chkTableUpgrades);
