@@ -70,7 +70,7 @@ public class Char3 : MonoBehaviour
     }
 
 
-    System.Collections.IEnumerator DellayMoveThefirt()
+    IEnumerator DellayMoveThefirt()
     {
         yield return new WaitForSeconds(0.6f);
         if (Tutorial1.tutorial.tuto >= 3)
