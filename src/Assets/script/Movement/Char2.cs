@@ -165,8 +165,7 @@ public class Char2 : MonoBehaviour
         if (storageGold > 0)
         {
             txtProductOut.enabled = true;
-            int chk2 = Random.Range(0, 2);
-            switch (chk2)
+            switch (Random.Range(0, 2))
             {
                 case 0:
                     allAnim.state.SetAnimation(0, runBack, true);
@@ -206,9 +205,8 @@ public class Char2 : MonoBehaviour
         if (storageGold > 0)
         {
             txtProductOut.enabled = true;
-            int chk2 = Random.Range(0, 2);
 
-            switch (chk2)
+            switch (Random.Range(0, 2))
             {
                 case 0:
                     allAnim.state.SetAnimation(0, runBack, true);
@@ -457,8 +455,7 @@ public class Char2 : MonoBehaviour
 
     IEnumerator DellayCheckProduct(Collider2D collision)
     {
-        int i = Random.Range(0, 3);
-        switch (i)
+        switch (Random.Range(0, 3))
         {
             case 0:
                 allAnim.state.SetAnimation(0, pickup, true);
