@@ -301,20 +301,20 @@ public class Char2 : MonoBehaviour
         yield return new WaitForSeconds(time);
         if (storageGold > 0)
         {
-            GameObject txt1 = ObjectPooler.sharedInstance.GetPooledObject("TxtCoinPlusMarket");
-            txt1.transform.position = new Vector3(MarketSpine.marketSp.transform.position.x + Random.Range(-2f, -1f), MarketSpine.marketSp.transform.position.y + Random.Range(-0.5f, 0.8f), 0f);
-            for (int k = 0; k < txt1.transform.childCount; k++)
+            GameObject txtCoin = ObjectPooler.sharedInstance.GetPooledObject("TxtCoinPlusMarket");
+            txtCoin.transform.position = new Vector3(MarketSpine.marketSp.transform.position.x + Random.Range(-2f, -1f), MarketSpine.marketSp.transform.position.y + Random.Range(-0.5f, 0.8f), 0f);
+            for (int k = 0; k < txtCoin.transform.childCount; k++)
             {
                 if (GameController.gameCtrl.incomeBoost <= 1)
                 {
-                    txt1.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "+" + Utilities.ConvertCash(storageGold);
+                    txtCoin.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "+" + Utilities.ConvertCash(storageGold);
                 }
                 if (GameController.gameCtrl.incomeBoost > 1)
                 {
-                    txt1.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "+" + Utilities.ConvertCash(storageGold) + " x2";
+                    txtCoin.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "+" + Utilities.ConvertCash(storageGold) + " x2";
                 }
             }
-            txt1.SetActive(true);
+            txtCoin.SetActive(true);
         }
         TableController._table.totalGold += storageGold * GameController.gameCtrl.incomeBoost;
         storageGold = 0;
@@ -501,87 +501,87 @@ public class Char2 : MonoBehaviour
 
     public void InsOutProduct()
     {
-        GameObject obj3 = ObjectPooler.sharedInstance.GetPooledObject("OutputMaterial");
-        obj3.transform.position = new Vector3(transform.position.x - 0.6f, transform.position.y + 0.3f, transform.position.z);
-        obj3.SetActive(true);
-        obj3.GetComponent<OutPutMaterial>().outPutMaterial = gameObject;
-        for (int j = 0; j < obj3.transform.childCount; j++)
+        GameObject outputMaterial = ObjectPooler.sharedInstance.GetPooledObject("OutputMaterial");
+        outputMaterial.transform.position = new Vector3(transform.position.x - 0.6f, transform.position.y + 0.3f, transform.position.z);
+        outputMaterial.SetActive(true);
+        outputMaterial.GetComponent<OutPutMaterial>().outPutMaterial = gameObject;
+        for (int j = 0; j < outputMaterial.transform.childCount; j++)
         {
-            obj3.transform.GetChild(j).gameObject.SetActive(false);
+            outputMaterial.transform.GetChild(j).gameObject.SetActive(false);
         }
         switch (chkOutResources)
         {
             case 1:
-                obj3.transform.GetChild(0).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(0).gameObject.SetActive(true);
                 break;
             case 2:
-                obj3.transform.GetChild(1).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(1).gameObject.SetActive(true);
                 break;
             case 3:
-                obj3.transform.GetChild(2).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(2).gameObject.SetActive(true);
                 break;
             case 4:
-                obj3.transform.GetChild(3).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(3).gameObject.SetActive(true);
                 break;
             case 5:
-                obj3.transform.GetChild(4).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(4).gameObject.SetActive(true);
                 break;
             case 6:
-                obj3.transform.GetChild(5).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(5).gameObject.SetActive(true);
                 break;
             case 7:
-                obj3.transform.GetChild(6).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(6).gameObject.SetActive(true);
                 break;
             case 8:
-                obj3.transform.GetChild(7).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(7).gameObject.SetActive(true);
                 break;
             case 9:
-                obj3.transform.GetChild(8).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(8).gameObject.SetActive(true);
                 break;
             case 10:
-                obj3.transform.GetChild(9).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(9).gameObject.SetActive(true);
                 break;
             case 11:
-                obj3.transform.GetChild(10).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(10).gameObject.SetActive(true);
                 break;
             case 12:
-                obj3.transform.GetChild(11).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(11).gameObject.SetActive(true);
                 break;
             case 13:
-                obj3.transform.GetChild(12).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(12).gameObject.SetActive(true);
                 break;
             case 14:
-                obj3.transform.GetChild(13).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(13).gameObject.SetActive(true);
                 break;
             case 15:
-                obj3.transform.GetChild(14).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(14).gameObject.SetActive(true);
                 break;
             case 16:
-                obj3.transform.GetChild(15).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(15).gameObject.SetActive(true);
                 break;
             case 17:
-                obj3.transform.GetChild(16).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(16).gameObject.SetActive(true);
                 break;
             case 18:
-                obj3.transform.GetChild(17).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(17).gameObject.SetActive(true);
                 break;
             case 19:
-                obj3.transform.GetChild(18).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(18).gameObject.SetActive(true);
                 break;
             case 20:
-                obj3.transform.GetChild(19).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(19).gameObject.SetActive(true);
                 break;
             case 21:
-                obj3.transform.GetChild(20).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(20).gameObject.SetActive(true);
                 break;
             case 22:
-                obj3.transform.GetChild(21).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(21).gameObject.SetActive(true);
                 break;
             case 23:
-                obj3.transform.GetChild(22).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(22).gameObject.SetActive(true);
                 break;
             case 24:
-                obj3.transform.GetChild(23).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(23).gameObject.SetActive(true);
                 break;
         }
 
@@ -589,9 +589,9 @@ public class Char2 : MonoBehaviour
 
     public void InssAllPie()
     {
-        GameObject obj = ObjectPooler.sharedInstance.GetPooledObject("AllPie");
-        obj.transform.position = new Vector3(transform.position.x - 0.1f, transform.position.y + 0.4f, transform.position.z);
-        obj.SetActive(true);
+        GameObject pie = ObjectPooler.sharedInstance.GetPooledObject("AllPie");
+        pie.transform.position = new Vector3(transform.position.x - 0.1f, transform.position.y + 0.4f, transform.position.z);
+        pie.SetActive(true);
     }
 
     public void DellayInsPie()
