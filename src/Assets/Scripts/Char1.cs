@@ -552,64 +552,64 @@ public class Char1 : MonoBehaviour
 
     public void InsOutProduct2()
     {
-        GameObject objStone = ObjectPooler.sharedInstance.GetPooledObject("OutputMaterial2");
-        objStone.transform.position = new Vector3(transform.position.x + 0.6f, transform.position.y + 0.3f,
+        GameObject outputMaterial = ObjectPooler.sharedInstance.GetPooledObject("OutputMaterial2");
+        outputMaterial.transform.position = new Vector3(transform.position.x + 0.6f, transform.position.y + 0.3f,
             transform.position.z);
-        objStone.SetActive(true);
-        objStone.GetComponent<OutPutMaterial>().outPutMaterial = gameObject;
-        for (int i = 0; i < objStone.transform.childCount; i++)
+        outputMaterial.SetActive(true);
+        outputMaterial.GetComponent<OutPutMaterial>().outPutMaterial = gameObject;
+        for (int j = 0; j < outputMaterial.transform.childCount; j++)
         {
-            objStone.transform.GetChild(i).gameObject.SetActive(false);
+            outputMaterial.transform.GetChild(j).gameObject.SetActive(false);
         }
 
         switch (chkOutResources2)
         {
             case 1:
-                objStone.transform.GetChild(0).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(0).gameObject.SetActive(true);
                 break;
 
             case 2:
-                objStone.transform.GetChild(1).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(1).gameObject.SetActive(true);
                 break;
 
             case 3:
-                objStone.transform.GetChild(2).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(2).gameObject.SetActive(true);
                 break;
 
             case 4:
-                objStone.transform.GetChild(3).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(3).gameObject.SetActive(true);
                 break;
 
             case 5:
-                objStone.transform.GetChild(4).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(4).gameObject.SetActive(true);
                 break;
 
             case 6:
-                objStone.transform.GetChild(5).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(5).gameObject.SetActive(true);
                 break;
 
             case 7:
-                objStone.transform.GetChild(6).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(6).gameObject.SetActive(true);
                 break;
 
             case 8:
-                objStone.transform.GetChild(7).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(7).gameObject.SetActive(true);
                 break;
 
             case 9:
-                objStone.transform.GetChild(8).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(8).gameObject.SetActive(true);
                 break;
 
             case 10:
-                objStone.transform.GetChild(9).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(9).gameObject.SetActive(true);
                 break;
 
             case 11:
-                objStone.transform.GetChild(10).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(10).gameObject.SetActive(true);
                 break;
 
             case 12:
-                objStone.transform.GetChild(11).gameObject.SetActive(true);
+                outputMaterial.transform.GetChild(11).gameObject.SetActive(true);
                 break;
         }
     }
