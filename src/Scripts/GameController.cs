@@ -418,10 +418,9 @@ public class GameController : MonoBehaviour
                     * PointTable.table.valueProductUpgrades[tablesUnlock[i].GetComponent<PointTable>().typeProduct] / 100, 2);
                 }
             }
-            double three = two;
-            if (three < one)
+            if (two < one)
             {
-                one = three;
+                one = two;
             }
             if (MarketController.market.totalResourceTransport < one)
             {
