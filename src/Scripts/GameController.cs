@@ -408,25 +408,25 @@ public class GameController : MonoBehaviour
     {
         if (tablesType1.Count >= 1 || tablesType4.Count >= 1 || tablesType7.Count >= 1 || tablesType10.Count >= 1 || tablesType13.Count >= 1 || tablesType16.Count >= 1)
         {
-            double one = WareHouseController.wareHouse.totalResourceTransport;
-            double two = 0;
+            double lowestRate = WareHouseController.wareHouse.totalResourceTransport;
+            double tablesRate = 0;
             for (int i = 0; i < tablesUnlock.Count; i++)
             {
                 if (tablesUnlock[i].GetComponent<PointTable>().isCheckOutProduct == false && tablesUnlock[i].GetComponent<PointTable>().warningLeft.activeSelf == false && tablesUnlock[i].GetComponent<PointTable>().warningRight.activeSelf == false)
                 {
-                    two += TableController.table.originalProduces[i] * System.Math.Round(TableController.table.sellForProduct[tablesUnlock[i].GetComponent<PointTable>().typeProduct] + TableController.table.sellForProduct[tablesUnlock[i].GetComponent<PointTable>().typeProduct]
+                    tablesRate += TableController.table.originalProduces[i] * System.Math.Round(TableController.table.sellForProduct[tablesUnlock[i].GetComponent<PointTable>().typeProduct] + TableController.table.sellForProduct[tablesUnlock[i].GetComponent<PointTable>().typeProduct]
                     * PointTable.table.valueProductUpgrades[tablesUnlock[i].GetComponent<PointTable>().typeProduct] / 100, 2);
                 }
             }
-            if (two < one)
+            if (tablesRate < lowestRate)
             {
-                one = two;
+                lowestRate = tablesRate;
             }
-            if (MarketController.market.totalResourceTransport < one)
+            if (MarketController.market.totalResourceTransport < lowestRate)
             {
-                one = MarketController.market.totalResourceTransport;
+                lowestRate = MarketController.market.totalResourceTransport;
             }
-            idleCash = one * 0.2f;
+            idleCash = lowestRate * 0.2f;
         }
         else
         {
