@@ -112,7 +112,7 @@ public class PointTable : MonoBehaviour
     }
     private void Awake()
     {
-        indexTable = GameController.gameCtrl.tables.IndexOf(this.gameObject);
+        indexTable = GameController.gameCtrl.tables.IndexOf(gameObject);
         if (PlayerPrefs.HasKey(SaveData.dataSave.keyJson))
         {
             SaveData.dataSave.jsonData = PlayerPrefs.GetString(SaveData.dataSave.keyJson);
@@ -1133,7 +1133,7 @@ public class PointTable : MonoBehaviour
 
 		pd.transform.position = pos;
 		pd.SetActive(true);
-		pd.GetComponent<Stone>().stoneIns = this.gameObject;
+		pd.GetComponent<Stone>().stoneIns = gameObject;
 		pd.GetComponent<Stone>().pathMove = path;
 	}
 
