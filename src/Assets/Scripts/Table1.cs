@@ -4,18 +4,18 @@ using UnityEngine;
 
 public class Table1 : PointTable
 {
-    private static Table1 _indexTable1;
+    private static Table1 _table1;
     public GameObject btnUpgradesTuto;
     public GameObject imgTuto;
     public static Table1 table1
     {
         get
         {
-            if (_indexTable1 == null)
+            if (_table1 == null)
             {
-                _indexTable1 = FindObjectOfType<Table1>();
+                _table1 = FindObjectOfType<Table1>();
             }
-            return _indexTable1;
+            return _table1;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table10 : PointTable
 {
-    private static Table10 _indexTable10;
+    private static Table10 _table10;
     public static Table10 table10
     {
         get
         {
-            if (_indexTable10 == null)
+            if (_table10 == null)
             {
-                _indexTable10 = FindObjectOfType<Table10>();
+                _table10 = FindObjectOfType<Table10>();
             }
-            return _indexTable10;
+            return _table10;
         }
     }
 

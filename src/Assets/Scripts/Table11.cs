@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table11 : PointTable
 {
-    private static Table11 _indexTable11;
+    private static Table11 _table11;
     public static Table11 table11
     {
         get
         {
-            if (_indexTable11 == null)
+            if (_table11 == null)
             {
-                _indexTable11 = FindObjectOfType<Table11>();
+                _table11 = FindObjectOfType<Table11>();
             }
-            return _indexTable11;
+            return _table11;
         }
     }
     public override void OnEnable()

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table12 : PointTable
 {
-    private static Table12 _indexTable12;
+    private static Table12 _table12;
     public static Table12 table12
     {
         get
         {
-            if (_indexTable12 == null)
+            if (_table12 == null)
             {
-                _indexTable12 = FindObjectOfType<Table12>();
+                _table12 = FindObjectOfType<Table12>();
             }
-            return _indexTable12;
+            return _table12;
         }
     }
     public override void OnEnable()

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table13 : PointTable
 {
-    private static Table13 _indexTable13;
+    private static Table13 _table13;
     public static Table13 table13
     {
         get
         {
-            if (_indexTable13 == null)
+            if (_table13 == null)
             {
-                _indexTable13 = FindObjectOfType<Table13>();
+                _table13 = FindObjectOfType<Table13>();
             }
-            return _indexTable13;
+            return _table13;
         }
     }
     public override void OnEnable()

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table14 : PointTable
 {
-    private static Table14 _indexTable14;
+    private static Table14 _table14;
     public static Table14 table14
     {
         get
         {
-            if (_indexTable14 == null)
+            if (_table14 == null)
             {
-                _indexTable14 = FindObjectOfType<Table14>();
+                _table14 = FindObjectOfType<Table14>();
             }
-            return _indexTable14;
+            return _table14;
         }
     }
 

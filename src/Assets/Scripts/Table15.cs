@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table15 : PointTable
 {
-    private static Table15 _indexTable15;
+    private static Table15 _table15;
     public static Table15 table15
     {
         get
         {
-            if (_indexTable15 == null)
+            if (_table15 == null)
             {
-                _indexTable15 = FindObjectOfType<Table15>();
+                _table15 = FindObjectOfType<Table15>();
             }
-            return _indexTable15;
+            return _table15;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table16 : PointTable
 {
-    private static Table16 _indexTable16;
+    private static Table16 _table16;
     public static Table16 table16
     {
         get
         {
-            if (_indexTable16 == null)
+            if (_table16 == null)
             {
-                _indexTable16 = FindObjectOfType<Table16>();
+                _table16 = FindObjectOfType<Table16>();
             }
-            return _indexTable16;
+            return _table16;
         }
     }
 

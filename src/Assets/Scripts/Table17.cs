@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table17 : PointTable
 {
-    private static Table17 _indexTable17;
+    private static Table17 _table17;
     public static Table17 table17
     {
         get
         {
-            if (_indexTable17 == null)
+            if (_table17 == null)
             {
-                _indexTable17 = FindObjectOfType<Table17>();
+                _table17 = FindObjectOfType<Table17>();
             }
-            return _indexTable17;
+            return _table17;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table18 : PointTable
 {
-    private static Table18 _indexTable18;
+    private static Table18 _table18;
     public static Table18 table18
     {
         get
         {
-            if (_indexTable18 == null)
+            if (_table18 == null)
             {
-                _indexTable18 = FindObjectOfType<Table18>();
+                _table18 = FindObjectOfType<Table18>();
             }
-            return _indexTable18;
+            return _table18;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table19 : PointTable
 {
-    private static Table19 _indexTable19;
+    private static Table19 _table19;
     public static Table19 table19
     {
         get
         {
-            if (_indexTable19 == null)
+            if (_table19 == null)
             {
-                _indexTable19 = FindObjectOfType<Table19>();
+                _table19 = FindObjectOfType<Table19>();
             }
-            return _indexTable19;
+            return _table19;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table2 : PointTable
 {
-    private static Table2 _indexTable2;
+    private static Table2 _table2;
     public static Table2 table2
     {
         get
         {
-            if (_indexTable2 == null)
+            if (_table2 == null)
             {
-                _indexTable2 = FindObjectOfType<Table2>();
+                _table2 = FindObjectOfType<Table2>();
             }
-            return _indexTable2;
+            return _table2;
         }
     }
     public override void OnEnable()

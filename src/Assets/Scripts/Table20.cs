@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table20 : PointTable
 {
-    private static Table20 _indexTable20;
+    private static Table20 _table20;
     public static Table20 table20
     {
         get
         {
-            if (_indexTable20 == null)
+            if (_table20 == null)
             {
-                _indexTable20 = FindObjectOfType<Table20>();
+                _table20 = FindObjectOfType<Table20>();
             }
-            return _indexTable20;
+            return _table20;
         }
     }
 

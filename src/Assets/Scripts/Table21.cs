@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table21 : PointTable
 {
-    private static Table21 _indexTable21;
+    private static Table21 _table21;
     public static Table21 table21
     {
         get
         {
-            if (_indexTable21 == null)
+            if (_table21 == null)
             {
-                _indexTable21 = FindObjectOfType<Table21>();
+                _table21 = FindObjectOfType<Table21>();
             }
-            return _indexTable21;
+            return _table21;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table22 : PointTable
 {
-    private static Table22 _indexTable22;
+    private static Table22 _table22;
     public static Table22 table22
     {
         get
         {
-            if (_indexTable22 == null)
+            if (_table22 == null)
             {
-                _indexTable22 = FindObjectOfType<Table22>();
+                _table22 = FindObjectOfType<Table22>();
             }
-            return _indexTable22;
+            return _table22;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table23 : PointTable
 {
-    private static Table23 _indexTable23;
+    private static Table23 _table23;
     public static Table23 table23
     {
         get
         {
-            if (_indexTable23 == null)
+            if (_table23 == null)
             {
-                _indexTable23 = FindObjectOfType<Table23>();
+                _table23 = FindObjectOfType<Table23>();
             }
-            return _indexTable23;
+            return _table23;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table24 : PointTable
 {
-    private static Table24 _indexTable24;
+    private static Table24 _table24;
     public static Table24 table24
     {
         get
         {
-            if (_indexTable24 == null)
+            if (_table24 == null)
             {
-                _indexTable24 = FindObjectOfType<Table24>();
+                _table24 = FindObjectOfType<Table24>();
             }
-            return _indexTable24;
+            return _table24;
         }
     }
 

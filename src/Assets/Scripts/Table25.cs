@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table25 : PointTable
 {
-    private static Table25 _indexTable25;
+    private static Table25 _table25;
     public static Table25 table25
     {
         get
         {
-            if (_indexTable25 == null)
+            if (_table25 == null)
             {
-                _indexTable25 = FindObjectOfType<Table25>();
+                _table25 = FindObjectOfType<Table25>();
             }
-            return _indexTable25;
+            return _table25;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table26 : PointTable
 {
-    private static Table26 _indexTable26;
+    private static Table26 _table26;
     public static Table26 table26
     {
         get
         {
-            if (_indexTable26 == null)
+            if (_table26 == null)
             {
-                _indexTable26 = FindObjectOfType<Table26>();
+                _table26 = FindObjectOfType<Table26>();
             }
-            return _indexTable26;
+            return _table26;
         }
     }
 

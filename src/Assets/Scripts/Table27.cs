@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table27 : PointTable
 {
-    private static Table27 _indexTable27;
+    private static Table27 _table27;
     public static Table27 table27
     {
         get
         {
-            if (_indexTable27 == null)
+            if (_table27 == null)
             {
-                _indexTable27 = FindObjectOfType<Table27>();
+                _table27 = FindObjectOfType<Table27>();
             }
-            return _indexTable27;
+            return _table27;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table28 : PointTable
 {
-    private static Table28 _indexTable28;
+    private static Table28 _table28;
     public static Table28 table28
     {
         get
         {
-            if (_indexTable28 == null)
+            if (_table28 == null)
             {
-                _indexTable28 = FindObjectOfType<Table28>();
+                _table28 = FindObjectOfType<Table28>();
             }
-            return _indexTable28;
+            return _table28;
         }
     }
 

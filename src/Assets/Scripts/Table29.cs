@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table29 : PointTable
 {
-    private static Table29 _indexTable29;
+    private static Table29 _table29;
     public static Table29 table29
     {
         get
         {
-            if (_indexTable29 == null)
+            if (_table29 == null)
             {
-                _indexTable29 = FindObjectOfType<Table29>();
+                _table29 = FindObjectOfType<Table29>();
             }
-            return _indexTable29;
+            return _table29;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table3 : PointTable
 {
-    private static Table3 _indexTable3;
+    private static Table3 _table3;
     public static Table3 table3
     {
         get
         {
-            if (_indexTable3 == null)
+            if (_table3 == null)
             {
-                _indexTable3 = FindObjectOfType<Table3>();
+                _table3 = FindObjectOfType<Table3>();
             }
-            return _indexTable3;
+            return _table3;
         }
     }
 

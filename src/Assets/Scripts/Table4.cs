@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table4 : PointTable
 {
-    private static Table4 _indexTable4;
+    private static Table4 _table4;
     public static Table4 table4
     {
         get
         {
-            if (_indexTable4 == null)
+            if (_table4 == null)
             {
-                _indexTable4 = FindObjectOfType<Table4>();
+                _table4 = FindObjectOfType<Table4>();
             }
-            return _indexTable4;
+            return _table4;
         }
     }
 

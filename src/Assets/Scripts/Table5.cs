@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table5 : PointTable
 {
-    private static Table5 _indexTable5;
+    private static Table5 _table5;
     public static Table5 table5
     {
         get
         {
-            if (_indexTable5 == null)
+            if (_table5 == null)
             {
-                _indexTable5 = FindObjectOfType<Table5>();
+                _table5 = FindObjectOfType<Table5>();
             }
-            return _indexTable5;
+            return _table5;
         }
     }
 

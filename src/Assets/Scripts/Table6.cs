@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table6 : PointTable
 {
-    private static Table6 _indexTable6;
+    private static Table6 _table6;
     public static Table6 table6
     {
         get
         {
-            if (_indexTable6 == null)
+            if (_table6 == null)
             {
-                _indexTable6 = FindObjectOfType<Table6>();
+                _table6 = FindObjectOfType<Table6>();
             }
-            return _indexTable6;
+            return _table6;
         }
     }
 

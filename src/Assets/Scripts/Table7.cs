@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table7 : PointTable
 {
-    private static Table7 _indexTable7;
+    private static Table7 _table7;
     public static Table7 table7
     {
         get
         {
-            if (_indexTable7 == null)
+            if (_table7 == null)
             {
-                _indexTable7 = FindObjectOfType<Table7>();
+                _table7 = FindObjectOfType<Table7>();
             }
-            return _indexTable7;
+            return _table7;
         }
     }
 

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table8 : PointTable
 {
-    private static Table8 _indexTable8;
+    private static Table8 _table8;
     public static Table8 table8
     {
         get
         {
-            if (_indexTable8 == null)
+            if (_table8 == null)
             {
-                _indexTable8 = FindObjectOfType<Table8>();
+                _table8 = FindObjectOfType<Table8>();
             }
-            return _indexTable8;
+            return _table8;
         }
     }
 

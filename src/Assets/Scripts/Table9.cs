@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Table9 : PointTable
 {
-    private static Table9 _indexTable9;
+    private static Table9 _table9;
     public static Table9 table9
     {
         get
         {
-            if (_indexTable9 == null)
+            if (_table9 == null)
             {
-                _indexTable9 = FindObjectOfType<Table9>();
+                _table9 = FindObjectOfType<Table9>();
             }
-            return _indexTable9;
+            return _table9;
         }
     }
 
