@@ -60,16 +60,16 @@ public class UpgradesInfor : MonoBehaviour
             // Return data with class Data
             myData = JsonUtility.FromJson<Data>(SaveData.dataSave.jsonData);     
             // Get diamond skip uograde 
-            diamondSkip = this.myData.diamondSkip;
+            diamondSkip = myData.diamondSkip;
             // Check skip diamond upgrade
-            checkSkipDiamond = this.myData.checkSkipDiamond;
+            checkSkipDiamond = myData.checkSkipDiamond;
             // Check count in DateTimeUtils
-            DateTimeUtils.canCount = this.myData.canCount;
+            DateTimeUtils.canCount = myData.canCount;
             // Show numb product upgrade
-            chkNumbProduct = this.myData.chkNumbProduct;
-            for (int i = 0; i < this.myData.count.Count; i++)
+            chkNumbProduct = myData.chkNumbProduct;
+            for (int i = 0; i < myData.count.Count; i++)
             {
-                count[i] = this.myData.count[i];
+                count[i] = myData.count[i];
                 if(count[i] >=5)
                 {
                     btnShowMax[i].interactable = false;
