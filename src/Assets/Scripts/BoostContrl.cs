@@ -66,7 +66,7 @@ public class BoostContrl : MonoBehaviour
             GameController.gameCtrl.wolkingBoost = 0;
         }
 
-        slBoost.value = (float)DateTimeUtils.GetInstance().GetDurationMinute("timeBoost");
+        slBoost.value = DateTimeUtils.GetInstance().GetDurationMinute("timeBoost");
 
         CheckWatch();
 
