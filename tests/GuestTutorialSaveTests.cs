@@ -22,7 +22,7 @@ public class GuestTutorialSaveTests
 			.Select(o => o.GetComponent<AllGuests>()).ToArray();
 	}
 
-	// J20: the bus stops at the warehouse, leaves one guest on each open table and drives off; the button waits 10 min.
+	// The bus stops at the warehouse, leaves one guest on each open table and drives off; the button waits 10 min.
 	[Fact]
 	public void FeverBusLeavesOneGuestPerOpenTable()
 	{
@@ -66,7 +66,7 @@ public class GuestTutorialSaveTests
 		GameScene.NoErrors();
 	}
 
-	// J21: the first guest's coin flies on its own after 2-4 s with its label, the second is clicked as it lands;
+	// The first guest's coin flies on its own after 2-4 s with its label, the second is clicked as it lands;
 	// each adds idleCash once, when it reaches the gold icon.
 	[Fact]
 	public void GuestCoinsPayIdleCashOnceAtTheGoldIcon()
@@ -100,7 +100,7 @@ public class GuestTutorialSaveTests
 		GameScene.NoErrors();
 	}
 
-	// J22: no panel without an unlocked import; with one it opens 1 s after the product dialog closes, once answered
+	// No panel without an unlocked import; with one it opens 1 s after the product dialog closes, once answered
 	// it stays shut, and the answer is kept by the save.
 	[Fact]
 	public void RatePanelOpensUntilAnsweredAndTheAnswerIsKept()
@@ -138,7 +138,7 @@ public class GuestTutorialSaveTests
 		GameScene.NoErrors();
 	}
 
-	// J23: both settings dialogs hold the camera drag while open; GameController's also locks the menu buttons.
+	// Both settings dialogs hold the camera drag while open; GameController's also locks the menu buttons.
 	[Fact]
 	public void SettingsDialogsLockMenuAndCameraDrag()
 	{
@@ -163,7 +163,7 @@ public class GuestTutorialSaveTests
 		GameScene.NoErrors();
 	}
 
-	// J24: steps 0 to 14 from their own places, each saved (a restart without quitting resumes) and reported.
+	// Tutorial steps 0 to 14 from their own places, each saved (a restart without quitting resumes) and reported.
 	[Fact]
 	public void TutorialStepsZeroToFourteenAreSavedAndReported()
 	{
@@ -219,7 +219,7 @@ public class GuestTutorialSaveTests
 		GameScene.NoErrors();
 	}
 
-	// J25: quit and start again: the progress comes back as it was.
+	// Quit and start again: the progress comes back as it was.
 	[Fact]
 	public void QuitAndRestartBringsTheProgressBack()
 	{

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// HUD and labels, number formatting, camera, loading and menu, object pool, effects (J26-J31).
+// HUD and labels, number formatting, camera, loading and menu, object pool, effects.
 public class ServiceTests
 {
 	// Held past pressedTime, then dragged from one height of the screen to another and let go.

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The shop, the boost, the free diamonds, gold for diamonds, diamond purchases and the offline earnings (J14-J19).
+// The shop, the boost, the free diamonds, gold for diamonds, diamond purchases and the offline earnings.
 public class ShopTests
 {
 	static void SetTimer(string key, double seconds)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Table unlocks, the workstation dialog and its upgrades, the arrows, product change and product unlock (J4-J10).
+// Table unlocks, the workstation dialog and its upgrades, the arrows, product change and product unlock.
 public class TableTests
 {
 	static Data Saved()

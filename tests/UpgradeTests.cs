@@ -4,7 +4,7 @@ using Xunit;
 
 public class UpgradeTests
 {
-	// J11: product 0 through its timer, product 1 through the diamond skip; both bonuses come back on the next start.
+	// Product 0 through its timer, product 1 through the diamond skip; both bonuses come back on the next start.
 	[Fact]
 	public void ProductUpgradeEndsByTimerOrSkipAndSellsForMore()
 	{
@@ -73,7 +73,7 @@ public class UpgradeTests
 		return 0;
 	}
 
-	// J12: ten warehouse levels at once: stats and a second transporter that walks.
+	// Ten warehouse levels at once: stats and a second transporter that walks.
 	[Fact]
 	public void WarehouseX10AddsTransporterThatWalks()
 	{
@@ -110,7 +110,7 @@ public class UpgradeTests
 		GameScene.NoErrors();
 	}
 
-	// J13: the imports dialog holds the camera drag while open; with 3 products active, an unlocked import lifts the cover
+	// The imports dialog holds the camera drag while open; with 3 products active, an unlocked import lifts the cover
 	// over the next products in the chooser and lets the rate panel open; the save keeps it.
 	[Fact]
 	public void ImportsDialogUnlocksAnImport()
