@@ -32,7 +32,7 @@ public class DragCamera : MonoBehaviour
         if(Input.GetKey(KeyCode.Mouse0) && !mouseHeld)
         {
             goTarget = false;
-            rigidbody.velocity = UnityEngine.Vector2.zero;
+            rigidbody.velocity = Vector2.zero;
             mousePosition = Input.mousePosition;
         }
         mouseHeld = Input.GetKey(KeyCode.Mouse0);
@@ -44,17 +44,17 @@ public class DragCamera : MonoBehaviour
 
         if(transform.position.y > 0)
         {
-            transform.position = new UnityEngine.Vector3(transform.position.x, 0, transform.position.z);
+            transform.position = new Vector3(transform.position.x, 0, transform.position.z);
         }
         if(transform.position.y < -11.3f)
         {
-            transform.position = new UnityEngine.Vector3(transform.position.x, -11.3f, transform.position.z);
+            transform.position = new Vector3(transform.position.x, -11.3f, transform.position.z);
         }
     }
 
     IEnumerator UpdateCamerePosition()
     {
         yield return new WaitForSeconds(0.05f);  
-        rigidbody.AddForce(new UnityEngine.Vector2(0, -Input.GetAxis("Mouse Y") * speedMoveCamera));
+        rigidbody.AddForce(new Vector2(0, -Input.GetAxis("Mouse Y") * speedMoveCamera));
     }
 }
