@@ -1,12 +1,13 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class CoinGuest : MonoBehaviour
 {
     public Rigidbody2D ri2d;
     [HideInInspector]
     public bool chkClickCoin;
-    public UnityEngine.UI.Text txtCoin;
+    public Text txtCoin;
     void OnEnable()
     {
         txtCoin.gameObject.SetActive(false);

@@ -1,9 +1,10 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class LoadingSecene : MonoBehaviour
 {
-	public UnityEngine.UI.Slider slLoading;
+	public Slider slLoading;
 	void Start()
 	{
 		Time.timeScale = 1;
