@@ -19,7 +19,7 @@ public class ObjectPooler : MonoBehaviour
 		{
 			for (int i = 0; i < item.amountToPool; i++)
 			{
-				GameObject obj = (GameObject) Instantiate(item.objectToPool);
+				GameObject obj = Instantiate(item.objectToPool);
 				obj.transform.SetParent(transform, false);
 				obj.SetActive(false);
 				pooledObjects.Add(obj);
@@ -44,7 +44,7 @@ public class ObjectPooler : MonoBehaviour
 			{
 				if (item.shouldExpand)
 				{
-					GameObject obj = (GameObject) Instantiate(item.objectToPool);
+					GameObject obj = Instantiate(item.objectToPool);
 					if(parent !=null)
 						obj.transform.SetParent(parent,false);
 					else
