@@ -31,7 +31,7 @@ public class ObjectPooler : MonoBehaviour
 	{
 		for (int i = 0; i < pooledObjects.Count; i++)
 		{
-			if (!pooledObjects[i].activeInHierarchy && pooledObjects[i].tag == (tag))
+			if (!pooledObjects[i].activeInHierarchy && pooledObjects[i].tag == tag)
 			{
 				if(parent !=null)
 					pooledObjects[i].transform.SetParent(parent,false);

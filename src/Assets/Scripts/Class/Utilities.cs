@@ -69,8 +69,8 @@ public class Utilities : MonoBehaviour
     }
     public static string ConvertTime(int second)
     {
-        int hh = second / (3600);
-        int mm = (second % (3600)) / 60;
+        int hh = second / 3600;
+        int mm = (second % 3600) / 60;
         int ss = second % 60;
 
         if (hh > 0)
