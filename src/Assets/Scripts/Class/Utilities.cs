@@ -39,7 +39,7 @@ public class Utilities : MonoBehaviour
 
             if (value < 1000)
             {
-                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0); ;
+                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0);
                 index = i;
                 break;
             }
@@ -60,7 +60,7 @@ public class Utilities : MonoBehaviour
 
             if (value < 1000)
             {
-                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0); ;
+                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0);
                 index = i;
                 break;
             }
