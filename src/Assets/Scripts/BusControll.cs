@@ -46,8 +46,7 @@ public class BusControll : MonoBehaviour
         {
             checkMove = true;
             alAnim.state.SetAnimation(0,idle,true);
-            float timeWolk = alAnim.AnimationState.GetCurrent(0).Animation.duration;
-            StartCoroutine(DellayOpen(timeWolk));
+            StartCoroutine(DellayOpen(alAnim.AnimationState.GetCurrent(0).Animation.duration));
         }
     }
 
