@@ -66,8 +66,8 @@ public class CoinGuest : MonoBehaviour
     }
     public void InssEffect()
     {
-        GameObject obj = ObjectPooler.sharedInstance.GetPooledObject("Effects", null);
-        obj.transform.position = new Vector3(GameController.gameCtrl.targetGold.position.x, GameController.gameCtrl.targetGold.position.y, 0);
-        obj.SetActive(true);
+        GameObject effect = ObjectPooler.sharedInstance.GetPooledObject("Effects", null);
+        effect.transform.position = new Vector3(GameController.gameCtrl.targetGold.position.x, GameController.gameCtrl.targetGold.position.y, 0);
+        effect.SetActive(true);
     }
 }
