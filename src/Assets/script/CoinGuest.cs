@@ -1,12 +1,13 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class CoinGuest : MonoBehaviour
 {
     public Rigidbody2D ri2d;
     [HideInInspector]
     public bool chkClickCoin;
-    public UnityEngine.UI.Text txtCoin;
+    public Text txtCoin;
     void OnEnable()
     {
         txtCoin.gameObject.SetActive(false);
@@ -65,8 +66,8 @@ public class CoinGuest : MonoBehaviour
     }
     public void InssEffect()
     {
-        GameObject obj = ObjectPooler.sharedInstance.GetPooledObject("Effects", null);
-        obj.transform.position = new Vector3(GameController.gameCtrl.targetGold.position.x, GameController.gameCtrl.targetGold.position.y, 0);
-        obj.SetActive(true);
+        GameObject effect = ObjectPooler.sharedInstance.GetPooledObject("Effects", null);
+        effect.transform.position = new Vector3(GameController.gameCtrl.targetGold.position.x, GameController.gameCtrl.targetGold.position.y, 0);
+        effect.SetActive(true);
     }
 }

@@ -19,7 +19,7 @@ public class ObjectPooler : MonoBehaviour
 		{
 			for (int i = 0; i < item.amountToPool; i++)
 			{
-				GameObject obj = (GameObject) Instantiate(item.objectToPool);
+				GameObject obj = Instantiate(item.objectToPool);
 				obj.transform.SetParent(transform, false);
 				obj.SetActive(false);
 				pooledObjects.Add(obj);
@@ -31,7 +31,7 @@ public class ObjectPooler : MonoBehaviour
 	{
 		for (int i = 0; i < pooledObjects.Count; i++)
 		{
-			if (!pooledObjects[i].activeInHierarchy && pooledObjects[i].tag == (tag))
+			if (!pooledObjects[i].activeInHierarchy && pooledObjects[i].tag == tag)
 			{
 				if(parent !=null)
 					pooledObjects[i].transform.SetParent(parent,false);
@@ -44,7 +44,7 @@ public class ObjectPooler : MonoBehaviour
 			{
 				if (item.shouldExpand)
 				{
-					GameObject obj = (GameObject) Instantiate(item.objectToPool);
+					GameObject obj = Instantiate(item.objectToPool);
 					if(parent !=null)
 						obj.transform.SetParent(parent,false);
 					else

@@ -39,7 +39,7 @@ public class Utilities : MonoBehaviour
 
             if (value < 1000)
             {
-                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0); ;
+                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0);
                 index = i;
                 break;
             }
@@ -60,7 +60,7 @@ public class Utilities : MonoBehaviour
 
             if (value < 1000)
             {
-                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0); ;
+                value = Math.Round(value, value < 100 ? (value < 10 ? 2 : 1) : 0);
                 index = i;
                 break;
             }
@@ -69,8 +69,8 @@ public class Utilities : MonoBehaviour
     }
     public static string ConvertTime(int second)
     {
-        int hh = second / (3600);
-        int mm = (second % (3600)) / 60;
+        int hh = second / 3600;
+        int mm = (second % 3600) / 60;
         int ss = second % 60;
 
         if (hh > 0)
